@@ -1,0 +1,12 @@
+/// <summary>
+/// Looks up one bet by its receipt, which must be set when the object is built.
+/// </summary>
+public class GetBetInfoRequest
+{
+	public GetBetInfoRequest (string _reciept)
+	{
+		Reciept = _reciept;
+	}
+
+	public string Reciept{ get; set;}
+}
