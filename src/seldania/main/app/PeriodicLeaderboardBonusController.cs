@@ -305,7 +305,7 @@ namespace seldania.main.app
             }
         }
 
-        private GetPlayerInfoRequest CreatePlayerInfoRequest()
+        public GetPlayerInfoRequest CreatePlayerInfoRequest()
         {
             return new GetPlayerInfoRequest
             {

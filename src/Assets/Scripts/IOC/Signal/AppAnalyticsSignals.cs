@@ -14,7 +14,7 @@ namespace Assets.Scripts.IOC.Signal
     /// Carries no payload. It is a separate type from OpenFriendsMenuSignal, so binding one does
     /// not bind the other.
     /// </summary>
-    public class OpenSideMenuFriendsSignal : Signal
+    public class OpenSideMenuFriendsSignal : strange.extensions.signal.impl.Signal
     {
     }
 
@@ -23,7 +23,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// Carries no payload.
     /// </summary>
-    public class ShowInvitePopup : Signal
+    public class ShowInvitePopup : strange.extensions.signal.impl.Signal
     {
 
     }

@@ -14,7 +14,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// Carries no payload, so every listener starts its animation unconditionally.
     /// </summary>
-    public class StartLuckyAnimationSignal : Signal
+    public class StartLuckyAnimationSignal : strange.extensions.signal.impl.Signal
     {
     }
 }

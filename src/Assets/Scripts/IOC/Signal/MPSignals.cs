@@ -120,7 +120,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// Creating creating room sports.
     /// </summary>
-    public class CreateRoomSportsSignal : Signal
+    public class CreateRoomSportsSignal : strange.extensions.signal.impl.Signal
     {
 
     }

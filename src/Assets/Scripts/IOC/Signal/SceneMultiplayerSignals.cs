@@ -142,7 +142,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// This signal fired when we need to click on first league in MP filter.
     /// </summary>
-    public class MPFilterClickOnFirstLeagueSignal : Signal
+    public class MPFilterClickOnFirstLeagueSignal : strange.extensions.signal.impl.Signal
     {
 
     }
@@ -166,7 +166,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// This signal fired when we need to turn on "Live" button in mp filter programmatically.
     /// </summary>
-    public class MPFilterClickOnLiveProgrammaticallySignal : Signal
+    public class MPFilterClickOnLiveProgrammaticallySignal : strange.extensions.signal.impl.Signal
     {
 
     }
@@ -174,7 +174,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// This signal fired when we need to turn on "More" button in mp filter programmatically.
     /// </summary>
-    public class MPFilterClickOnMoreProgrammaticallySignal : Signal
+    public class MPFilterClickOnMoreProgrammaticallySignal : strange.extensions.signal.impl.Signal
     {
 
     }
@@ -183,7 +183,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// This signal fired when we need to turn on "All" button in mp filter programmatically.
     /// </summary>
-    public class MPFilterClickOnAllProgrammaticallySignal : Signal
+    public class MPFilterClickOnAllProgrammaticallySignal : strange.extensions.signal.impl.Signal
     {
 
     }
@@ -192,7 +192,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// This signal fired when we need to turn on "Upcoming" button in mp filter programmatically.
     /// </summary>
-    public class MPFilterClickOnUpcomingProgrammaticallySignal : Signal
+    public class MPFilterClickOnUpcomingProgrammaticallySignal : strange.extensions.signal.impl.Signal
     {
 
     }

@@ -7,7 +7,7 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// Fired to prepare vertical leader board table header
     /// </summary>
-    public class PrepareVerticalLeaderBoardSignal : Signal
+    public class PrepareVerticalLeaderBoardSignal : strange.extensions.signal.impl.Signal
     {
     }
 
@@ -21,14 +21,14 @@ namespace Assets.Scripts.IOC.Signal
     /// <summary>
     /// Fired when vertical leader board created
     /// </summary>
-    public class VerticalLeaderBoardCreatedSignal : Signal
+    public class VerticalLeaderBoardCreatedSignal : strange.extensions.signal.impl.Signal
     {
     }
 
     /// <summary>
     /// Fired when destroy vertical leader board
     /// </summary>
-    public class DestroyVerticalLeaderBoardSignal : Signal
+    public class DestroyVerticalLeaderBoardSignal : strange.extensions.signal.impl.Signal
     {
     }
 }

@@ -1,0 +1,1 @@
+public enum AnimationType { NotActive, Multiply2X, Multiply4X, LuckyBet }

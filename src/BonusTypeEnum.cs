@@ -1,0 +1,1 @@
+public enum BonusTypeEnum { Daily, Quick, Award, LeaderBoard }

@@ -1,0 +1,1 @@
+public enum CurrencyProvider { TapJoy, AdColony }

@@ -1,0 +1,1 @@
+public enum FTUETypeENUM { Main, RealWorld, BetIn, Virtual, MPLobby, MPJoin, MPCreate, SideMenu }

@@ -1,0 +1,52 @@
+using System.Linq;
+using Assets.Scripts.IOC.Signal;
+using seldania.main.app;
+using strange.extensions.context.impl;
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+/// <summary>
+/// Binds the game together: models and services as singletons, each signal once, the signals that
+/// start commands, and each view to its mediator. Launch starts the game.
+/// </summary>
+public class GameContext : MVCSContext
+{
+    public GameContext(MonoBehaviour view) : base(view)
+    {
+    }
+
+    protected override void mapBindings()
+    {
+        foreach (var signal in typeof(GameContext).Assembly.GetTypes().Where(t => typeof(BaseSignal).IsAssignableFrom(t) && !t.IsAbstract))
+        {
+            injectionBinder.Bind(signal).ToSingleton();
+        }
+
+        injectionBinder.Bind<ServerAzure>().ToSingleton();
+        injectionBinder.Bind<ApplicationModel>().ToSingleton();
+        injectionBinder.Bind<PlayerIdModel>().ToSingleton();
+        injectionBinder.Bind<PlayerInfoModel>().ToSingleton();
+        injectionBinder.Bind<GetPlayerInfoRequest>().ToSingleton();
+        injectionBinder.Bind<FTUEModel>().ToSingleton();
+        injectionBinder.Bind<GameInfoModel>().ToSingleton();
+        injectionBinder.Bind<PopUpInfoModel>().ToSingleton();
+        injectionBinder.Bind<BetInModel>().ToSingleton();
+        injectionBinder.Bind<FilterModel>().ToSingleton();
+        injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
+
+        commandBinder.Bind<StartSignal>().To<StartCommand>().Once();
+        commandBinder.Bind<ConnectToServerSignal>().To<ConnectToServerCommand>();
+        commandBinder.Bind<UpdateDataModelSignal>().To<RequestPlayerInfoCommand>().To<GetGameInfoCommand>();
+        commandBinder.Bind<GetPlayerInfoSignal>().To<GetPlayerInfoCommand>();
+        commandBinder.Bind<GetGameInfoSignal>().To<GameInfoReceivedCommand>();
+
+        mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
+        mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
+        mediationBinder.Bind<UILockerView>().To<UILockerMediator>();
+    }
+
+    public override void Launch()
+    {
+        injectionBinder.GetInstance<StartSignal>().Dispatch();
+    }
+}

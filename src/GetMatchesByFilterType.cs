@@ -1,0 +1,1 @@
+public enum GetMatchesByFilterType { All, SportModel, CountryModel, LeagueModel }

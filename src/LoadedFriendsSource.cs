@@ -1,0 +1,1 @@
+public enum LoadedFriendsSource { FROM_SIDE_MENU }

@@ -1,0 +1,1 @@
+public enum MatchStatusEnum { NotStarted, Live, Paused, Overtime, Ended }

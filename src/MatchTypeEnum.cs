@@ -1,0 +1,1 @@
+public enum MatchTypeEnum { RealWorld, Virtual, Physical, Predict }

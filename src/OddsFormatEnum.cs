@@ -1,0 +1,1 @@
+public enum OddsFormatEnum { ft2w }

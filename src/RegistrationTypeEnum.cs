@@ -1,0 +1,1 @@
+public enum RegistrationTypeEnum { Guest, Facebook }

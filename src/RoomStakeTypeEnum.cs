@@ -1,0 +1,1 @@
+public enum RoomStakeTypeEnum { None, Bronze, Silver, Gold, Platinum, Diamond }

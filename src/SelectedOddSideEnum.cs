@@ -1,0 +1,1 @@
+public enum SelectedOddSideEnum { Undefined, Home, Draw, Away }

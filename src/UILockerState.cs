@@ -1,0 +1,1 @@
+public enum UILockerState { Informative, Active, FbLogout }

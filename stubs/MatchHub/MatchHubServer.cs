@@ -1,0 +1,174 @@
+// Stand-in for the game server: the SignalR hub "MatchHub" in memory. It reads each call's JSON and
+// answers JSON computed from the request and its own state (players by id, the game info). Enums
+// travel as ints. Pushes and dropped connections go through its public methods, which the host and
+// the tests call. It does not use the game's classes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BestHTTP;
+using LitJson;
+using StandIn.SignalR;
+
+namespace StandIn.MatchHub
+{
+    public class MatchHubServer : IHubServer
+    {
+        public const int StartingBankroll = 10000;
+        public const int StartingGoldenBalls = 10;
+
+        private readonly List<HubLink> links = new List<HubLink>();
+
+        /// <summary>Players by id, as the server sends them.</summary>
+        public readonly Dictionary<string, JsonData> Players = new Dictionary<string, JsonData>();
+
+        /// <summary>Every call received: the hub method and its arguments as JSON.</summary>
+        public readonly List<KeyValuePair<string, string>> Calls = new List<KeyValuePair<string, string>>();
+
+        /// <summary>The headers of the last request the server got.</summary>
+        public IReadOnlyDictionary<string, string> LastHeaders { get; private set; }
+
+        public int OpenConnections { get { return links.Count; } }
+
+        public bool Open(HubLink link, HTTPRequest request)
+        {
+            LastHeaders = request.Headers;
+            links.Add(link);
+            return true;
+        }
+
+        public void Close(HubLink link) { links.Remove(link); }
+
+        public string Invoke(HubLink link, HTTPRequest request, string callJson)
+        {
+            LastHeaders = request.Headers;
+            var call = JsonMapper.ToObject(callJson);
+            var method = (string)call["M"];
+            var args = call["A"];
+            Calls.Add(new KeyValuePair<string, string>(method, args.ToJson()));
+            var reply = new JsonData();
+            reply["I"] = call["I"];
+            switch (method)
+            {
+                case "GetPlayerInfo": reply["R"] = GetPlayerInfo(args[0]); break;
+                case "GetGameInfo": reply["R"] = GameInfo(); break;
+                default: reply["E"] = "Unknown hub method " + method; break;
+            }
+            return reply.ToJson();
+        }
+
+        /// <summary>Drops every open connection, as a lost network does.</summary>
+        public void DropConnections()
+        {
+            foreach (var link in links.ToArray()) link.Drop();
+            links.Clear();
+        }
+
+        /// <summary>The player of the request's id; a new player (with a new id when none is sent).</summary>
+        private JsonData GetPlayerInfo(JsonData request)
+        {
+            var id = (string)request["PlayerId"];
+            if (string.IsNullOrEmpty(id)) id = Guid.NewGuid().ToString("N");
+            if (!Players.TryGetValue(id, out var player))
+            {
+                player = NewPlayer(id);
+                Players[id] = player;
+            }
+            return player;
+        }
+
+        private static JsonData NewPlayer(string id)
+        {
+            var player = Json(new Dictionary<string, object>
+            {
+                { "PlayerId", id }, { "PlayerLabel", "Guest" }, { "BankRoll", StartingBankroll },
+                { "GoldenBalls", StartingGoldenBalls }, { "Level", 1 }, { "Experience", 0 },
+                { "ExperienceProgressPercent", 0 }, { "RegistrationType", 0 }, { "Country", "" },
+                { "RealWorldFTUECompleted", false }, { "VirtualFTUECompleted", false },
+            });
+            player["CurrentLevelDetails"] = Level(1);
+            player["FTUEStatus"] = Json(new[] { "Virtual", "RealWorld", "Main", "BetIn", "SideMenu", "MPLobby", "MPJoin", "MPCreate" }
+                .ToDictionary(f => f + "FTUECompleted", f => (object)false));
+            player["Performance"] = Json(new Dictionary<string, object>
+            {
+                { "BiggestWin", 0 }, { "WinRatio", 0 }, { "TotalWins", 0 }, { "TotalLosses", 0 },
+            });
+            player["Performance"]["SportPerformance"] = List();
+            foreach (var list in new[] { "Bets", "FavoriteTeams", "EventMessages", "LeaderBoard", "CountryLeaderBoard", "FriendsLeaderBoard", "PeriodicLeaderBoard" })
+            {
+                player[list] = List();
+            }
+            return player;
+        }
+
+        private static JsonData Level(int number)
+        {
+            return Json(new Dictionary<string, object>
+            {
+                { "LevelName", "Level " + number }, { "LevelNumber", number }, { "MinimumBet", 10 * number },
+                { "MaximumBet", 1000 * number }, { "RequiredXp", 1000 * number }, { "ReachingBonus", 500 * number },
+                { "BetInXp", 10 }, { "BetOutXp", 5 },
+            });
+        }
+
+        /// <summary>Credit and golden-ball packs, levels, room stakes and bonus lengths.</summary>
+        private static JsonData GameInfo()
+        {
+            var info = Json(new Dictionary<string, object>
+            {
+                { "FTUEBonus", 1000 }, { "OriginalRMCost", 9.99 },
+                { "BronzeMultiplayerCoins", 100 }, { "BronzeMultiplayerBalls", 1 },
+                { "SilverMultiplayerCoins", 500 }, { "SilverMultiplayerBalls", 2 },
+                { "GoldMultiplayerCoins", 1000 }, { "GoldMultiplayerBalls", 3 },
+                { "PlatinumMultiplayerCoins", 5000 }, { "PlatinumMultiplayerBalls", 4 },
+                { "DiamondMultiplayerCoins", 10000 }, { "DiamondMultiplayerBalls", 5 },
+                { "QuickBonusLengthSeconds", 600 }, { "DailyBonusLengthMinutes", 1440 },
+            });
+            info["CreditPacks"] = List(Pack(1, "Handful of coins", 0.99, 5000, 0), Pack(2, "Bag of coins", 4.99, 30000, 0), Pack(3, "Chest of coins", 9.99, 75000, 0));
+            info["GBCreditPacks"] = List(Pack(11, "Few golden balls", 0.99, 10, 1), Pack(12, "Sack of golden balls", 4.99, 60, 1));
+            info["SaleItem"] = Pack(21, "Sale", 4.99, 75000, 0);
+            info["SaleItem"]["IsSale"] = true;
+            info["GameLevels"] = List(Enumerable.Range(1, 10).Select(Level).ToArray());
+            return info;
+        }
+
+        private static JsonData Pack(int serial, string name, double cost, int amount, int type)
+        {
+            return Json(new Dictionary<string, object>
+            {
+                { "PackName", name }, { "PackSerial", serial }, { "RMCost", cost }, { "CreditAmount", amount },
+                { "IsBestValue", serial == 3 }, { "IsMostPopular", serial == 2 }, { "IsSale", false },
+                { "GoogleId", "pack_" + serial }, { "AppleId", "pack_" + serial }, { "FacebookId", "pack_" + serial },
+                { "PackType", type },
+            });
+        }
+
+        private static JsonData Json(Dictionary<string, object> values)
+        {
+            var data = new JsonData();
+            data.SetJsonType(JsonType.Object);
+            foreach (var pair in values) data[pair.Key] = Value(pair.Value);
+            return data;
+        }
+
+        private static JsonData Value(object value)
+        {
+            switch (value)
+            {
+                case int i: return new JsonData(i);
+                case long l: return new JsonData(l);
+                case double d: return new JsonData(d);
+                case bool b: return new JsonData(b);
+                case string s: return new JsonData(s);
+                default: return (JsonData)value;
+            }
+        }
+
+        private static JsonData List(params JsonData[] items)
+        {
+            var data = new JsonData();
+            data.SetJsonType(JsonType.Array);
+            foreach (var item in items) data.Add(item);
+            return data;
+        }
+    }
+}

@@ -1,0 +1,213 @@
+// Stand-in for NGUI: widgets are plain components that hold their values; click lists of
+// EventDelegate; grids and tables order their children; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    private readonly Callback call;
+
+    public EventDelegate(Callback call) { this.call = call; }
+
+    public void Execute() { call?.Invoke(); }
+
+    public static void Set(List<EventDelegate> list, Callback callback)
+    {
+        list.Clear();
+        list.Add(new EventDelegate(callback));
+    }
+
+    public static void Add(List<EventDelegate> list, Callback callback) { list.Add(new EventDelegate(callback)); }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        foreach (var d in list.ToArray()) d.Execute();
+    }
+}
+
+/// <summary>Texts by key for the current language; a key with no entry is its own text.</summary>
+public static class Localization
+{
+    public delegate void OnLocalizeNotification();
+
+    public static OnLocalizeNotification onLocalize;
+    private static string _language = "English";
+    private static readonly Dictionary<string, Dictionary<string, string>> texts = new Dictionary<string, Dictionary<string, string>>();
+
+    public static string language
+    {
+        get { return _language; }
+        set
+        {
+            _language = value;
+            onLocalize?.Invoke();
+        }
+    }
+
+    public static string Get(string key)
+    {
+        return texts.TryGetValue(_language, out var table) && table.TryGetValue(key, out var text) ? text : key;
+    }
+}
+
+public abstract class UIRect : MonoBehaviour
+{
+    public class AnchorPoint
+    {
+        public int absolute;
+    }
+
+    public AnchorPoint leftAnchor = new AnchorPoint();
+    public AnchorPoint rightAnchor = new AnchorPoint();
+    public AnchorPoint topAnchor = new AnchorPoint();
+
+    public void UpdateAnchors() { }
+    public void ResetAndUpdateAnchors() { }
+}
+
+public class UIWidget : UIRect
+{
+    public float alpha { get; set; } = 1f;
+    public Color color { get; set; } = Color.white;
+    public int depth { get; set; }
+    public int width { get; set; } = 100;
+    public int height { get; set; } = 100;
+}
+
+public class UILabel : UIWidget
+{
+    public string text { get; set; } = "";
+}
+
+public abstract class UIBasicSprite : UIWidget
+{
+    public enum Flip { Nothing, Horizontally, Vertically, Both }
+
+    public float fillAmount { get; set; } = 1f;
+    public Flip flip { get; set; }
+    public bool invert { get; set; }
+}
+
+public class UISprite : UIBasicSprite
+{
+    public string spriteName { get; set; } = "";
+    public UIAtlas atlas { get; set; }
+
+    public void MakePixelPerfect() { }
+}
+
+public class UITexture : UIBasicSprite
+{
+    public Texture mainTexture { get; set; }
+}
+
+public class UIAtlas : MonoBehaviour
+{
+    public UISpriteData GetSprite(string name) { return new UISpriteData { name = name }; }
+}
+
+public class UISpriteData
+{
+    public string name;
+}
+
+public class UIPanel : UIRect
+{
+    public float alpha { get; set; } = 1f;
+}
+
+public class UIWidgetContainer : MonoBehaviour { }
+
+public class UIButtonColor : UIWidgetContainer
+{
+    public enum State { Normal, Hover, Pressed, Disabled }
+
+    public State state { get; set; }
+}
+
+public class UIButton : UIButtonColor
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+
+    public bool isEnabled { get; set; } = true;
+
+    /// <summary>A tap: runs the click list of an enabled button.</summary>
+    public void Click()
+    {
+        if (isEnabled) EventDelegate.Execute(onClick);
+    }
+}
+
+public class UIEventTrigger : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+}
+
+public class UIProgressBar : UIWidgetContainer
+{
+    public float value { get; set; }
+}
+
+public class UISlider : UIProgressBar { }
+
+public class UIScrollView : MonoBehaviour
+{
+    public void ResetPosition() { }
+}
+
+public class UIGrid : UIWidgetContainer
+{
+    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+
+    public delegate void OnReposition();
+
+    public OnReposition onReposition;
+    public Comparison<Transform> onCustomSort;
+    public Sorting sorting { get; set; }
+
+    public bool repositionNow { set { if (value) Reposition(); } }
+
+    public List<Transform> GetChildList()
+    {
+        var list = transform.children.Where(t => t.gameObject.activeSelf && !t.destroyed).ToList();
+        if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
+        if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
+        return list;
+    }
+
+    /// <summary>Puts the children in the grid's order.</summary>
+    public void Reposition()
+    {
+        var list = GetChildList();
+        for (int i = 0; i < list.Count; i++) list[i].SetSiblingIndex(i);
+        onReposition?.Invoke();
+    }
+}
+
+public class UITable : UIWidgetContainer
+{
+    public delegate void OnReposition();
+
+    public OnReposition onReposition;
+
+    public bool repositionNow { set { if (value) onReposition?.Invoke(); } }
+}
+
+public static class NGUITools
+{
+    public static GameObject AddChild(GameObject parent, GameObject prefab)
+    {
+        var go = UnityEngine.Object.Instantiate(prefab);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    public static void DestroyChildren(Transform t)
+    {
+        foreach (Transform child in t) UnityEngine.Object.Destroy(child.gameObject);
+    }
+}

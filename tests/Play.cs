@@ -1,0 +1,36 @@
+using System.Linq;
+using StandIn;
+using StandIn.MatchHub;
+using strange.extensions.context.impl;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game as the host does, on a fresh engine, and reads what it shows.</summary>
+public static class Play
+{
+    public static MatchHubServer Start(MatchHubServer server = null, float seconds = 5)
+    {
+        Engine.Reset();
+        Host.Start(server);
+        Engine.Run(seconds);
+        return Host.Server;
+    }
+
+    public static T Get<T>()
+    {
+        var root = Object.FindObjectOfType<GameRoot>();
+        return ((MVCSContext)root.context).injectionBinder.GetInstance<T>();
+    }
+
+    public static string Label(string path)
+    {
+        return Host.Screen().Where(line => line.StartsWith(path + ": ")).Select(line => line.Substring(path.Length + 2)).FirstOrDefault();
+    }
+
+    public static bool Shown(string name)
+    {
+        return Engine.SceneObjects().Any(go => go.name == name && go.activeInHierarchy);
+    }
+}
