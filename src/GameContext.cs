@@ -32,6 +32,7 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<PopUpInfoModel>().ToSingleton();
         injectionBinder.Bind<BetInModel>().ToSingleton();
         injectionBinder.Bind<FilterModel>().ToSingleton();
+        injectionBinder.Bind<FaceBookModel>().ToSingleton();
         injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
 
         commandBinder.Bind<StartSignal>().To<StartCommand>().Once();
@@ -39,6 +40,11 @@ public class GameContext : MVCSContext
         commandBinder.Bind<UpdateDataModelSignal>().To<RequestPlayerInfoCommand>().To<GetGameInfoCommand>();
         commandBinder.Bind<GetPlayerInfoSignal>().To<GetPlayerInfoCommand>();
         commandBinder.Bind<GetGameInfoSignal>().To<GameInfoReceivedCommand>();
+        commandBinder.Bind<LogInLogOutHandlerSignal>().To<LogInLogOutHandlerCommand>();
+        commandBinder.Bind<RegistrationFacebookSignal>().To<RegistrationFacebookCommand>();
+        commandBinder.Bind<SoundMuteCommandSignal>().To<SoundMuteCommand>();
+        commandBinder.Bind<SendUsEmailCommandSignal>().To<SendUsEmailCommand>();
+        commandBinder.Bind<GetPhoneDetailsCommandSignal>().To<GetPhoneDetailsCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();

@@ -2,13 +2,16 @@ using Assets.Scripts.IOC.Signal;
 using strange.extensions.command.impl;
 
 /// <summary>
-/// Starts the game: prepares the server client and connects. The splash finishes and the lobby
+/// Starts the game: applies the stored sound setting, prepares the server client and connects. The splash finishes and the lobby
 /// shows once the first player info has arrived.
 /// </summary>
 public class StartCommand : Command
 {
     [Inject]
     public ServerAzure Server { get; set; }
+
+    [Inject]
+    public ApplicationModel AppModel { get; set; }
 
     [Inject]
     public LoadingStatusChangedSignal LoadingStatusChangedSignal { get; set; }
@@ -22,6 +25,8 @@ public class StartCommand : Command
     public override void Execute()
     {
         Retain();
+
+        SoundManagerView.MuteSound(AppModel.IsSoundMuted);
 
         Server.Init();
         Server.PlayerInfoReceivedSignal.AddListener(OnPlayerInfoReceived);

@@ -18,6 +18,13 @@ public static class Play
         return Host.Server;
     }
 
+    /// <summary>The player starts the game again: same install, same server.</summary>
+    public static void Restart()
+    {
+        Application.LoadLevel(0);
+        Engine.Run(5);
+    }
+
     public static T Get<T>()
     {
         var root = Object.FindObjectOfType<GameRoot>();

@@ -21,8 +21,7 @@ public class StartTests
         Assert.Equal(0.99m, Play.Get<GameInfoModel>().CreditPacks[0].RMCost);
 
         // The next start sends the stored id and gets the same player back.
-        UnityEngine.Application.LoadLevel(0);
-        Engine.Run(5);
+        Play.Restart();
         Assert.Contains("\"PlayerId\":\"" + (string)player["PlayerId"] + "\"", server.Calls.Last(c => c.Key == "GetPlayerInfo").Value);
         Assert.Single(server.Players);
         Assert.Equal("10,000", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));

@@ -24,14 +24,14 @@ namespace StandIn.MatchHub
         /// <summary>Every call received: the hub method and its arguments as JSON.</summary>
         public readonly List<KeyValuePair<string, string>> Calls = new List<KeyValuePair<string, string>>();
 
-        /// <summary>The headers of the last request the server got.</summary>
-        public IReadOnlyDictionary<string, string> LastHeaders { get; private set; }
+        /// <summary>The last request the server got (headers, certificate check).</summary>
+        public HTTPRequest LastRequest { get; private set; }
 
         public int OpenConnections { get { return links.Count; } }
 
         public bool Open(HubLink link, HTTPRequest request)
         {
-            LastHeaders = request.Headers;
+            LastRequest = request;
             links.Add(link);
             return true;
         }
@@ -40,7 +40,7 @@ namespace StandIn.MatchHub
 
         public string Invoke(HubLink link, HTTPRequest request, string callJson)
         {
-            LastHeaders = request.Headers;
+            LastRequest = request;
             var call = JsonMapper.ToObject(callJson);
             var method = (string)call["M"];
             var args = call["A"];
@@ -63,16 +63,52 @@ namespace StandIn.MatchHub
             links.Clear();
         }
 
-        /// <summary>The player of the request's id; a new player (with a new id when none is sent).</summary>
+        /// <summary>The connections start reconnecting.</summary>
+        public void Reconnecting()
+        {
+            foreach (var link in links) link.Reconnecting();
+        }
+
+        /// <summary>The connections are back.</summary>
+        public void Reconnected()
+        {
+            foreach (var link in links) link.Reconnected();
+        }
+
+        /// <summary>Tells every client that its player id logged in on another device.</summary>
+        public void ForceLogout() { Push("ServerForceLogout"); }
+
+        private void Push(string method, params JsonData[] args)
+        {
+            var call = new JsonData();
+            call["H"] = "MatchHub";
+            call["M"] = method;
+            call["A"] = List(args);
+            var message = new JsonData();
+            message["M"] = List(call);
+            foreach (var link in links) link.Push(message.ToJson());
+        }
+
+        /// <summary>
+        /// The player of the request's id, else of its Facebook id, else a new player (a Facebook
+        /// player when a Facebook id is sent; a new id when no id is sent).
+        /// </summary>
         private JsonData GetPlayerInfo(JsonData request)
         {
-            var id = (string)request["PlayerId"];
-            if (string.IsNullOrEmpty(id)) id = Guid.NewGuid().ToString("N");
-            if (!Players.TryGetValue(id, out var player))
+            var id = Str(request, "PlayerId");
+            var facebookId = Str(request, "FacebookId");
+            if (!string.IsNullOrEmpty(id) && Players.TryGetValue(id, out var player)) return player;
+            player = string.IsNullOrEmpty(facebookId) ? null : Players.Values.FirstOrDefault(p => Str(p, "FacebookId") == facebookId);
+            if (player != null) return player;
+            player = NewPlayer(string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString("N") : id);
+            if (!string.IsNullOrEmpty(facebookId))
             {
-                player = NewPlayer(id);
-                Players[id] = player;
+                player["FacebookId"] = facebookId;
+                player["RegistrationType"] = 1;
+                player["PlayerLabel"] = Str(request, "FacebookFirstName") + " " + Str(request, "FacebookLastName");
+                player["ProfilePictureUrl"] = Str(request, "FacebookProfilePic");
             }
+            Players[(string)player["PlayerId"]] = player;
             return player;
         }
 
@@ -80,7 +116,7 @@ namespace StandIn.MatchHub
         {
             var player = Json(new Dictionary<string, object>
             {
-                { "PlayerId", id }, { "PlayerLabel", "Guest" }, { "BankRoll", StartingBankroll },
+                { "PlayerId", id }, { "FacebookId", "" }, { "PlayerLabel", "Guest" }, { "BankRoll", StartingBankroll },
                 { "GoldenBalls", StartingGoldenBalls }, { "Level", 1 }, { "Experience", 0 },
                 { "ExperienceProgressPercent", 0 }, { "RegistrationType", 0 }, { "Country", "" },
                 { "RealWorldFTUECompleted", false }, { "VirtualFTUECompleted", false },
@@ -140,6 +176,12 @@ namespace StandIn.MatchHub
                 { "GoogleId", "pack_" + serial }, { "AppleId", "pack_" + serial }, { "FacebookId", "pack_" + serial },
                 { "PackType", type },
             });
+        }
+
+        /// <summary>A string member of a JSON object; null when missing or null.</summary>
+        private static string Str(JsonData data, string key)
+        {
+            return data.ContainsKey(key) && data[key] != null && data[key].IsString ? (string)data[key] : null;
         }
 
         private static JsonData Json(Dictionary<string, object> values)

@@ -29,14 +29,13 @@ public class EventDelegate
     }
 }
 
-/// <summary>Texts by key for the current language; a key with no entry is its own text.</summary>
+/// <summary>The current language; no texts are loaded, so each key stands for its own text.</summary>
 public static class Localization
 {
     public delegate void OnLocalizeNotification();
 
     public static OnLocalizeNotification onLocalize;
     private static string _language = "English";
-    private static readonly Dictionary<string, Dictionary<string, string>> texts = new Dictionary<string, Dictionary<string, string>>();
 
     public static string language
     {
@@ -50,7 +49,7 @@ public static class Localization
 
     public static string Get(string key)
     {
-        return texts.TryGetValue(_language, out var table) && table.TryGetValue(key, out var text) ? text : key;
+        return key;
     }
 }
 
@@ -210,4 +209,29 @@ public static class NGUITools
     {
         foreach (Transform child in t) UnityEngine.Object.Destroy(child.gameObject);
     }
+}
+
+public class UIPopupList : UIWidgetContainer
+{
+    public static UIPopupList current;
+
+    public List<string> items = new List<string>();
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    private string _value;
+
+    /// <summary>Setting another value runs the change list, with this list as current.</summary>
+    public string value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value) return;
+            _value = value;
+            current = this;
+            EventDelegate.Execute(onChange);
+            current = null;
+        }
+    }
+
+    public void Clear() { items.Clear(); }
 }

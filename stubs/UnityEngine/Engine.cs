@@ -31,6 +31,10 @@ namespace StandIn
         public static float Time { get; internal set; }
         public static int FrameCount { get; private set; }
         public static int LoadedLevel { get; private set; }
+        private static int pendingLevel = -1;
+
+        /// <summary>Loads the scene list of that index at the start of the next frame.</summary>
+        public static void LoadLevelAsync(int index) { pendingLevel = index; }
 
         public static IEnumerable<GameObject> SceneObjects()
         {
@@ -115,6 +119,11 @@ namespace StandIn
         {
             Time += FrameStep;
             FrameCount++;
+            if (pendingLevel >= 0)
+            {
+                LoadLevel(pendingLevel);
+                pendingLevel = -1;
+            }
             foreach (var mb in startQueue.ToArray())
             {
                 startQueue.Remove(mb);
@@ -206,7 +215,10 @@ namespace StandIn
         {
             foreach (var go in SceneObjects().Where(g => g.activeInHierarchy).ToArray())
             {
-                foreach (var c in go.components.OfType<MonoBehaviour>().ToArray()) Send(c, methodName, args);
+                foreach (var c in go.components.OfType<MonoBehaviour>().ToArray())
+                {
+                    if (!c.destroyed) Send(c, methodName, args);
+                }
             }
         }
 
@@ -294,6 +306,7 @@ namespace StandIn
             invokes.Clear();
             startQueue.Clear();
             destroyQueue.Clear();
+            pendingLevel = -1;
             PlayerPrefs.DeleteAll();
             Time = 0;
         }

@@ -37,7 +37,7 @@ namespace UnityEngine
 
         public static AsyncOperation LoadLevelAsync(int index)
         {
-            Engine.LoadLevel(index);
+            Engine.LoadLevelAsync(index);
             return new AsyncOperation();
         }
     }
