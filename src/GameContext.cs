@@ -33,6 +33,7 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<BetInModel>().ToSingleton();
         injectionBinder.Bind<FilterModel>().ToSingleton();
         injectionBinder.Bind<FaceBookModel>().ToSingleton();
+        injectionBinder.Bind<CarouselModel>().ToSingleton();
         injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
 
         commandBinder.Bind<StartSignal>().To<StartCommand>().Once();
@@ -45,10 +46,33 @@ public class GameContext : MVCSContext
         commandBinder.Bind<SoundMuteCommandSignal>().To<SoundMuteCommand>();
         commandBinder.Bind<SendUsEmailCommandSignal>().To<SendUsEmailCommand>();
         commandBinder.Bind<GetPhoneDetailsCommandSignal>().To<GetPhoneDetailsCommand>();
+        commandBinder.Bind<ShowCarouselSceneSignal>().To<ShowCarouselCommand>();
+        commandBinder.Bind<LoadCarouselCommandSignal>().To<LoadCarouselCommand>();
+        commandBinder.Bind<AddMatchToCarouselSignal>().To<AddMatchToCarouselCommand>();
+        commandBinder.Bind<FilterCreateSportSignal>().To<FilterCreateSportCommand>();
+        commandBinder.Bind<FilterSportOnClickSignal>().To<FilterSelectSportCommand>();
+        commandBinder.Bind<FilterCreateCountrySignal>().To<FilterCreateCountryCommand>();
+        commandBinder.Bind<FilterCountryOnClickSignal>().To<FilterSelectCountryCommand>();
+        commandBinder.Bind<FilterCreateLeagueSignal>().To<FilterCreateLeagueCommand>();
+        commandBinder.Bind<FilterLeagueOnClickSignal>().To<FilterSelectLeagueCommand>();
+        commandBinder.Bind<ReloadCarouselMatchesSignal>().To<ReloadCarouselMatchesCommand>();
+        commandBinder.Bind<FilterClearMatchesSignal>().To<FilterClearMatchesCommand>();
+        commandBinder.Bind<FilterCreateMatchSignal>().To<FilterCreateMatchCommand>();
+        commandBinder.Bind<OnReceiveMatchesUpdateSignal>().To<UpdateMatchesCommand>();
+        commandBinder.Bind<UpdateOddsSignal>().To<UpdateOddsCommand>();
+        commandBinder.Bind<SetMatchTimerCommandSignal>().To<SetMatchTimerCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
         mediationBinder.Bind<UILockerView>().To<UILockerMediator>();
+        mediationBinder.Bind<CarouselView>().To<CarouselMediator>();
+        mediationBinder.Bind<MatchItemView>().To<MatchItemMediator>();
+        mediationBinder.Bind<GreenButtonView>().To<GreenButtonMediator>();
+        mediationBinder.Bind<MatchContainerView>().To<MatchContainerMediator>();
+        mediationBinder.Bind<PopUpInfoContainerView>().To<PopUpInfoContainerMediator>();
+        mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
+        mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
+        mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();
     }
 
     public override void Launch()

@@ -11,7 +11,7 @@ using StandIn.SignalR;
 
 namespace StandIn.MatchHub
 {
-    public class MatchHubServer : IHubServer
+    public partial class MatchHubServer : IHubServer
     {
         public const int StartingBankroll = 10000;
         public const int StartingGoldenBalls = 10;
@@ -51,6 +51,8 @@ namespace StandIn.MatchHub
             {
                 case "GetPlayerInfo": reply["R"] = GetPlayerInfo(args[0]); break;
                 case "GetGameInfo": reply["R"] = GameInfo(); break;
+                case "GetAllFilters": reply["R"] = GetAllFilters((int)args[0]["MatchType"]); break;
+                case "GetMatchesByFilter": reply["R"] = GetMatchesByFilter(args[0]); break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }
             return reply.ToJson();
@@ -184,7 +186,7 @@ namespace StandIn.MatchHub
             return data.ContainsKey(key) && data[key] != null && data[key].IsString ? (string)data[key] : null;
         }
 
-        private static JsonData Json(Dictionary<string, object> values)
+        internal static JsonData Json(Dictionary<string, object> values)
         {
             var data = new JsonData();
             data.SetJsonType(JsonType.Object);
@@ -205,7 +207,7 @@ namespace StandIn.MatchHub
             }
         }
 
-        private static JsonData List(params JsonData[] items)
+        internal static JsonData List(params JsonData[] items)
         {
             var data = new JsonData();
             data.SetJsonType(JsonType.Array);

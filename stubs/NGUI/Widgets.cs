@@ -235,3 +235,19 @@ public class UIPopupList : UIWidgetContainer
 
     public void Clear() { items.Clear(); }
 }
+
+public class UICenterOnChild : MonoBehaviour
+{
+    public delegate void OnCenterCallback(GameObject centeredObject);
+
+    public OnCenterCallback onCenter;
+
+    public GameObject centeredObject { get; private set; }
+
+    /// <summary>Centres that child, as a swipe that ends on it does.</summary>
+    public void CenterOn(Transform target)
+    {
+        centeredObject = target.gameObject;
+        onCenter?.Invoke(centeredObject);
+    }
+}

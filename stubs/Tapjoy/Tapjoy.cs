@@ -1,11 +1,61 @@
-// Stand-in for the Tapjoy SDK (ads): connect answers; the currency balance is 0 unless a test's own
-// call sets it.
+// Stand-in for the Tapjoy SDK (ads): connect answers; the currency balance is 0 and no placement has
+// content unless a test's own call sets them.
+using System.Collections.Generic;
+
 namespace TapjoyUnity
 {
     public sealed class Tapjoy
     {
-        public static bool IsConnected { get; private set; }
+        public delegate void OnConnectSuccessHandler();
+        public delegate void OnConnectFailureHandler();
+        public delegate void OnGetCurrencyBalanceResponseHandler(string currencyName, int balance);
+        public delegate void OnSpendCurrencyResponseHandler(string currencyName, int balance);
 
-        public static void Connect(string sdkKey) { IsConnected = true; }
+        public static event OnConnectSuccessHandler OnConnectSuccess;
+        public static event OnConnectFailureHandler OnConnectFailure;
+        public static event OnGetCurrencyBalanceResponseHandler OnGetCurrencyBalanceResponse;
+        public static event OnSpendCurrencyResponseHandler OnSpendCurrencyResponse;
+
+        /// <summary>The virtual currency the player earned in Tapjoy's offers (set by tests only).</summary>
+        public static int Balance { get; set; }
+
+        public static void Connect(string sdkKey) { OnConnectSuccess?.Invoke(); }
+
+        public static void GetCurrencyBalance() { OnGetCurrencyBalanceResponse?.Invoke("coins", Balance); }
+
+        public static void SpendCurrency(int amount)
+        {
+            Balance -= amount;
+            OnSpendCurrencyResponse?.Invoke("coins", Balance);
+        }
+    }
+
+    public class TJPlacement
+    {
+        public delegate void OnContentShowHandler(TJPlacement placement);
+        public delegate void OnContentDismissHandler(TJPlacement placement);
+
+        public static event OnContentShowHandler OnContentShow;
+        public static event OnContentDismissHandler OnContentDismiss;
+
+        /// <summary>Placements that have content to show (set by tests only).</summary>
+        public static readonly HashSet<string> Ready = new HashSet<string>();
+
+        public string Name { get; private set; }
+        public int Requests { get; private set; }
+
+        public static TJPlacement CreatePlacement(string placementName) { return new TJPlacement { Name = placementName }; }
+
+        public bool IsContentReady() { return Ready.Contains(Name); }
+
+        public void RequestContent() { Requests++; }
+
+        public void ShowContent()
+        {
+            if (!IsContentReady()) return;
+            OnContentShow?.Invoke(this);
+            Ready.Remove(Name);
+            OnContentDismiss?.Invoke(this);
+        }
     }
 }

@@ -69,7 +69,7 @@ namespace StandIn
                 foreach (var setting in settings)
                 {
                     var eq = setting.IndexOf('=');
-                    if (eq > 0) SetMember(go, setting.Substring(0, eq), setting.Substring(eq + 1));
+                    if (eq > 0) SetMember(go, setting.Substring(0, eq), setting.Substring(eq + 1), loaded);
                     else go.AddComponent(FindType(setting));
                 }
             }
@@ -81,19 +81,27 @@ namespace StandIn
             foreach (var root in loaded) ActivationChanged(root, false);
         }
 
-        /// <summary>"Type.member=value": the starting value a prefab holds, e.g. "UILabel.text=0".</summary>
-        private static void SetMember(GameObject go, string target, string value)
+        /// <summary>
+        /// "Type.member=value": the starting value a prefab holds, e.g. "UILabel.text=0"; a value
+        /// "@path" refers to the object of that path in the scene.
+        /// </summary>
+        private static void SetMember(GameObject go, string target, string value, List<GameObject> loaded)
         {
             var dot = target.LastIndexOf('.');
             var component = go.GetComponent(FindType(target.Substring(0, dot)));
-            var type = component.GetType();
-            var property = type.GetProperty(target.Substring(dot + 1));
-            if (property != null) property.SetValue(component, Convert.ChangeType(value, property.PropertyType));
-            else
+            var member = component.GetType().GetMember(target.Substring(dot + 1))[0];
+            var memberType = member is PropertyInfo p ? p.PropertyType : ((FieldInfo)member).FieldType;
+            object converted;
+            if (value.StartsWith("@"))
             {
-                var field = type.GetField(target.Substring(dot + 1));
-                field.SetValue(component, Convert.ChangeType(value, field.FieldType));
+                var path = value.Substring(1).Split('/');
+                var referred = loaded.First(r => r.name == path[0]);
+                if (path.Length > 1) referred = referred.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                converted = memberType == typeof(GameObject) ? referred : (object)referred.GetComponent(memberType);
             }
+            else converted = Convert.ChangeType(value, memberType, System.Globalization.CultureInfo.InvariantCulture);
+            if (member is PropertyInfo property) property.SetValue(component, converted);
+            else ((FieldInfo)member).SetValue(component, converted);
         }
 
         /// <summary>A type of the program's assemblies (those beside it are loaded when needed).</summary>

@@ -49,6 +49,7 @@ namespace UnityEngine
 
         public Transform Find(string n)
         {
+            if (destroyed) return null;
             Transform current = this;
             foreach (var part in n.Split('/'))
             {
