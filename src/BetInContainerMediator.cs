@@ -232,7 +232,7 @@ public class BetInContainerMediator : Mediator
     {
         // Stats updates are applied only while the panel is visible and still at the start of
         // betting.
-        if (PopUpInfoModel.BetState == BetInStateEnum.BetInStart && View.GameObject.activeInHierarchy) 
+        if (PopUpInfoModel.BetState == PopUpInfoBetState.BetIn && View.GameObject.activeInHierarchy) 
         {
             if (BetInModel.MaxBet != PlayerInfoModel.CurrentLevelDetails.MaximumBet)
             {
@@ -398,7 +398,7 @@ public class BetInContainerMediator : Mediator
 
     void UpdateOdds(int matchId, OddModel oddModel)
     {
-        if (PopUpInfoModel.BetState == BetInStateEnum.BetInStart && View.GameObject.activeInHierarchy && PopUpInfoModel.Match.MatchId == matchId)
+        if (PopUpInfoModel.BetState == PopUpInfoBetState.BetIn && View.GameObject.activeInHierarchy && PopUpInfoModel.Match.MatchId == matchId)
         {
             // Bet type buttons are matched by OddType and OddSubType, not by name, so every button
             // gets the new price even when it is not the selected one.

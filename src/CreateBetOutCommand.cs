@@ -111,10 +111,10 @@ public class CreateBetOutCommand : Command
 
         // The stream tooltip needs a live match and a sport that allows the stream button.
         bool hasStreamLink = 
-            PopUpInfoModel.Match.MatchType == MatchType.LIVE
+            PopUpInfoModel.Match.IsLive
             && SportTypes.CanShowStreamButton(PopUpInfoModel.Match.MatchSport.SportName);
 
-        if (PopUpInfoModel.Match.MatchType == MatchType.LIVE)
+        if (PopUpInfoModel.Match.IsLive)
         {
             ShowToolTipSignal.Dispatch(ToolTipTYPE.BETOUT);
         }

@@ -1,4 +1,6 @@
 using System.Linq;
+using strange.extensions.pool.api;
+using strange.extensions.pool.impl;
 using Assets.Scripts.IOC.Signal;
 using seldania.main.app;
 using strange.extensions.context.impl;
@@ -34,6 +36,12 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<FilterModel>().ToSingleton();
         injectionBinder.Bind<FaceBookModel>().ToSingleton();
         injectionBinder.Bind<CarouselModel>().ToSingleton();
+        injectionBinder.Bind<BetOutModel>().ToSingleton();
+        injectionBinder.Bind<ExtendedMatchModel>().ToSingleton();
+        injectionBinder.Bind<PushNotificationModel>().ToSingleton();
+        injectionBinder.Bind<PopUpNotificationModel>().ToSingleton();
+        BindPool(PoolConstants.POPUP_INFO_BET_IN_TYPE);
+        BindPool(PoolConstants.POPUP_INFO_HEAD_TO_HEAD);
         injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
 
         commandBinder.Bind<StartSignal>().To<StartCommand>().Once();
@@ -61,6 +69,17 @@ public class GameContext : MVCSContext
         commandBinder.Bind<OnReceiveMatchesUpdateSignal>().To<UpdateMatchesCommand>();
         commandBinder.Bind<UpdateOddsSignal>().To<UpdateOddsCommand>();
         commandBinder.Bind<SetMatchTimerCommandSignal>().To<SetMatchTimerCommand>();
+        commandBinder.Bind<CloneMatchItemViewSignal>().To<CloneMatchItemViewCommand>();
+        commandBinder.Bind<AddOddToBetContainerSignal>().To<AddOddToBetContainerCommand>();
+        commandBinder.Bind<PopUpInfoFilledSignal>().To<CreateBetOutCommand>().To<CreateCompleteCommand>();
+        commandBinder.Bind<GetExtendedMatchInfoSignal>().To<GetExtendedMatchInfoCommand>().To<CreateHeadToHeadCommand>();
+        commandBinder.Bind<BetInSignal>().To<BetInCommand>();
+        commandBinder.Bind<BetOutSignal>().To<BetOutCommand>();
+        commandBinder.Bind<UpdatePlayerCreditsSignal>().To<UpdatePlayerCreditsCommand>();
+        commandBinder.Bind<UpdatePlayerInfoSignal>().To<UpdatePlayerInfoCommand>();
+        commandBinder.Bind<BetInSingleDoneSignal>().To<BetInSingleDoneCommand>();
+        commandBinder.Bind<BetOutSingleDoneSignal>().To<BetOutSingleDoneCommand>();
+        commandBinder.Bind<MakeServerBetOutSignal>().To<MakeServerBetOutCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -70,9 +89,20 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<GreenButtonView>().To<GreenButtonMediator>();
         mediationBinder.Bind<MatchContainerView>().To<MatchContainerMediator>();
         mediationBinder.Bind<PopUpInfoContainerView>().To<PopUpInfoContainerMediator>();
+        mediationBinder.Bind<BetInContainerView>().To<BetInContainerMediator>();
+        mediationBinder.Bind<BetOutContainerView>().To<BetOutContainerMediator>();
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();
+    }
+
+    /// <summary>
+    /// A pool of that name, whose items are made from the resource of the same name.
+    /// </summary>
+    private void BindPool(string name)
+    {
+        injectionBinder.Bind<IPool<GameObject>>().To<Pool<GameObject>>().ToSingleton().ToName(name);
+        ((Pool<GameObject>)injectionBinder.GetInstance<IPool<GameObject>>(name)).instanceProvider = new ResourceInstanceProvider(name);
     }
 
     public override void Launch()

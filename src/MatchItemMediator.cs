@@ -6,7 +6,7 @@ using strange.extensions.mediation.impl;
 using UnityEngine;
 
 /// <summary>
-/// A match item's behaviour: its tap opens the match popup; it follows the match's updates, odds
+/// A match item's behaviour: its tap puts it on the carousel or opens the match popup; it follows the match's updates, odds
 /// and clock, the lock of its bet, and is destroyed with its bet.
 /// </summary>
 public class MatchItemMediator : Mediator
@@ -41,6 +41,9 @@ public class MatchItemMediator : Mediator
     [Inject]
     public DestroyMatchItemViewSignal DestroyMatchItemViewSignal { get; set; }
 
+    [Inject]
+    public CloneMatchItemViewSignal CloneMatchItemViewSignal { get; set; }
+
     public override void OnRegister()
     {
         View.timer.TimerEvent.AddListener(View.SetTime);
@@ -64,8 +67,16 @@ public class MatchItemMediator : Mediator
         DestroyMatchItemViewSignal.RemoveListener(DestroyView);
     }
 
+    /// <summary>
+    /// A match of the list goes onto the carousel first; one on the carousel opens its popup.
+    /// </summary>
     public void OnClick()
     {
+        if (View.Container == null)
+        {
+            CloneMatchItemViewSignal.Dispatch(View);
+            return;
+        }
         var bet = Bet;
         PopUpInfoOpenSignal.Dispatch(View.Match, View, bet == null ? PopUpInfoBetState.BetIn : PopUpInfoBetState.BetOut, bet);
     }

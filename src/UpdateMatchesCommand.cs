@@ -6,7 +6,7 @@ using strange.extensions.command.impl;
 
 /// <summary>
 /// Applies pushed match updates to every copy of each match the game holds (match list, bets,
-/// popup) and tells the listeners.
+/// carousel, popup) and tells the listeners.
 /// </summary>
 public class UpdateMatchesCommand : Command
 {
@@ -23,13 +23,16 @@ public class UpdateMatchesCommand : Command
     public PopUpInfoModel PopUpInfoModel { get; set; }
 
     [Inject]
+    public CarouselModel CarouselModel { get; set; }
+
+    [Inject]
     public UpdateMatchSignal UpdateMatchSignal { get; set; }
 
     public override void Execute()
     {
         foreach (var update in JsonMapper.ToObject<List<MatchBroadcastModel>>(JsonMapper.ToJson(Arguments[0])))
         {
-            var copies = Copies(FilterModel, PlayerInfoModel, PopUpInfoModel, update.Data.MatchId);
+            var copies = Copies(FilterModel, PlayerInfoModel, PopUpInfoModel, CarouselModel, update.Data.MatchId);
             foreach (var match in copies)
             {
                 match.UpdateMatch(update.Data);
@@ -39,12 +42,14 @@ public class UpdateMatchesCommand : Command
     }
 
     /// <summary>
-    /// Every copy of that match: in the match list, in the player's bets and in the popup.
+    /// Every copy of that match: in the match list, in the player's bets, on the carousel and in the
+    /// popup.
     /// </summary>
-    internal static List<MatchModel> Copies(FilterModel filterModel, PlayerInfoModel playerInfoModel, PopUpInfoModel popUpInfoModel, int matchId)
+    internal static List<MatchModel> Copies(FilterModel filterModel, PlayerInfoModel playerInfoModel, PopUpInfoModel popUpInfoModel, CarouselModel carouselModel, int matchId)
     {
         var all = (filterModel.CurrentMatches ?? new List<MatchModel>())
             .Concat(playerInfoModel.Bets.Select(b => b.MatchObj))
+            .Concat(carouselModel.Screens.SelectMany(s => s.Containers).Where(c => c.MatchView != null).Select(c => c.MatchView.Match))
             .Concat(new[] { popUpInfoModel.Match });
         return all.Where(m => m != null && m.MatchId == matchId).Distinct().ToList();
     }

@@ -22,13 +22,16 @@ public class UpdateOddsCommand : Command
     public PopUpInfoModel PopUpInfoModel { get; set; }
 
     [Inject]
+    public CarouselModel CarouselModel { get; set; }
+
+    [Inject]
     public MatchOddsUpdatedSignal MatchOddsUpdatedSignal { get; set; }
 
     public override void Execute()
     {
         foreach (var update in JsonMapper.ToObject<List<OddsBroadcast>>(JsonMapper.ToJson(Arguments[0])))
         {
-            foreach (var match in UpdateMatchesCommand.Copies(FilterModel, PlayerInfoModel, PopUpInfoModel, update.MatchId))
+            foreach (var match in UpdateMatchesCommand.Copies(FilterModel, PlayerInfoModel, PopUpInfoModel, CarouselModel, update.MatchId))
             {
                 int index = match.LiveOdds.FindIndex(o => o.OddType == update.Data.OddType && o.OddSubType == update.Data.OddSubType);
                 if (index >= 0)

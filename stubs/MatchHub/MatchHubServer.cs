@@ -53,8 +53,12 @@ namespace StandIn.MatchHub
                 case "GetGameInfo": reply["R"] = GameInfo(); break;
                 case "GetAllFilters": reply["R"] = GetAllFilters((int)args[0]["MatchType"]); break;
                 case "GetMatchesByFilter": reply["R"] = GetMatchesByFilter(args[0]); break;
+                case "GetExtendedMatchInfo": reply["R"] = GetExtendedMatchInfo((int)args[0]["MatchId"]); break;
+                case "BetInSingle": reply["R"] = BetIn(Caller(request), args[0]["Data"]); break;
+                case "BetOutSingle": reply["R"] = BetOut(Caller(request), (string)args[0]["Reciept"]); break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }
+            if (reply.ContainsKey("R") && reply["R"] == null) reply["E"] = method + " refused";
             return reply.ToJson();
         }
 

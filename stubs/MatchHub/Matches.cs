@@ -11,7 +11,7 @@ namespace StandIn.MatchHub
     {
         // Enums as ints: MatchTypeEnum RealWorld 0; MatchStatusEnum NotStarted 0, Live 1, Paused 2,
         // Overtime 3, Ended 4; GetMatchesByFilterType All 0, SportModel 1, CountryModel 2,
-        // LeagueModel 3; GetMatchesByFilterMatchStatusEnum All 0, Live 1.
+        // LeagueModel 3; GetMatchesByFilterMatchStatusEnum All 0, Live 1; OddsFormatEnum ft2w 0, ft3w 1.
         private const string DateFormat = "yyyy-MM-ddTHH:mm:ss";
 
         /// <summary>The matches, by id, as the server sends them.</summary>
@@ -65,7 +65,7 @@ namespace StandIn.MatchHub
             var odd = Json(new Dictionary<string, object>
             {
                 { "OddName", "Match winner" }, { "OddType", 1 }, { "OddSubType", 0 }, { "HomeOdd", homeOdd },
-                { "AwayOdd", awayOdd }, { "XOdd", drawOdd }, { "Format", 0 }, { "Active", true },
+                { "AwayOdd", awayOdd }, { "XOdd", drawOdd }, { "Format", drawOdd > 0 ? 1 : 0 }, { "Active", true },
             });
             match["PrematchOdds"] = List(odd);
             match["LiveOdds"] = List(odd);

@@ -148,7 +148,23 @@ public class UIEventTrigger : MonoBehaviour
 
 public class UIProgressBar : UIWidgetContainer
 {
-    public float value { get; set; }
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    private float _value;
+
+    /// <summary>Setting another value (a drag of the thumb) runs the change list.</summary>
+    public float value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value) return;
+            _value = value;
+            EventDelegate.Execute(onChange);
+        }
+    }
+
+    /// <summary>A tap on the bar moves the thumb to the tap; a tap with no position is at its middle.</summary>
+    void OnClick() { value = 0.5f; }
 }
 
 public class UISlider : UIProgressBar { }

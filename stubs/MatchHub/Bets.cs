@@ -1,0 +1,157 @@
+// Stand-in for the game server (see MatchHubServer.cs): single bets and their cash-out, each
+// match's stats, and the settling of a bet, which it pushes to the client.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BestHTTP;
+using LitJson;
+
+namespace StandIn.MatchHub
+{
+    public partial class MatchHubServer
+    {
+        private int lastReceipt;
+
+        /// <summary>The player of the request's PlayerId header, if the server knows it.</summary>
+        private JsonData Caller(HTTPRequest request)
+        {
+            return request.Headers.TryGetValue("PlayerId", out var id) && Players.TryGetValue(id, out var player) ? player : null;
+        }
+
+        /// <summary>The player as a bet reply carries it: without the bets, which the client keeps itself.</summary>
+        private static JsonData PlayerReply(JsonData player)
+        {
+            var copy = JsonMapper.ToObject(player.ToJson());
+            copy["Bets"] = null;
+            return copy;
+        }
+
+        private static JsonData Bets(JsonData player)
+        {
+            return player["Bets"];
+        }
+
+        /// <summary>Takes the stake from the bankroll and records the bet under a new receipt; null when the stake is not covered.</summary>
+        private JsonData BetIn(JsonData player, JsonData bet)
+        {
+            int stake = (int)bet["BetAmount"];
+            if (player == null || stake <= 0 || stake > Bankroll(player) || !Matches.TryGetValue(int.Parse((string)bet["MatchId"]), out var match)) return null;
+            player["BankRoll"] = Bankroll(player) - stake;
+            var placed = JsonMapper.ToObject(bet.ToJson());
+            placed["Reciept"] = "R" + (++lastReceipt);
+            placed["PlayerId"] = player["PlayerId"];
+            placed["MatchObj"] = match;
+            placed["MatchView"] = null;
+            Bets(player).Add(placed);
+            var reply = Json(new Dictionary<string, object> { { "Reciept", (string)placed["Reciept"] }, { "IsLevelUp", false }, { "LevelUpBonus", 0 } });
+            reply["Data"] = PlayerReply(player);
+            return reply;
+        }
+
+        /// <summary>Pays the bet out at its current value, stake times placed over current odds; null for an unknown receipt.</summary>
+        private JsonData BetOut(JsonData player, string receipt)
+        {
+            var bet = player == null ? null : Find(player, receipt);
+            if (bet == null) return null;
+            player["BankRoll"] = Bankroll(player) + CashOutValue(bet);
+            Remove(player, bet);
+            var reply = Json(new Dictionary<string, object> { { "IsLevelUp", false }, { "LevelUpBonus", 0 } });
+            reply["Data"] = PlayerReply(player);
+            return reply;
+        }
+
+        private static long Bankroll(JsonData player)
+        {
+            return player["BankRoll"].IsLong ? (long)player["BankRoll"] : (int)player["BankRoll"];
+        }
+
+        private static JsonData Find(JsonData player, string receipt)
+        {
+            return Enumerable.Range(0, Bets(player).Count).Select(i => Bets(player)[i]).FirstOrDefault(b => (string)b["Reciept"] == receipt);
+        }
+
+        private static void Remove(JsonData player, JsonData bet)
+        {
+            var others = Enumerable.Range(0, Bets(player).Count).Select(i => Bets(player)[i]).Where(b => b != bet).ToArray();
+            player["Bets"] = List(others);
+        }
+
+        private static double Odd(JsonData odd, int side)
+        {
+            return Number(odd[side == 1 ? "HomeOdd" : side == 3 ? "AwayOdd" : "XOdd"]);
+        }
+
+        /// <summary>A JSON number, whole or not.</summary>
+        private static double Number(JsonData value)
+        {
+            return value.IsDouble ? (double)value : value.IsLong ? (long)value : (int)value;
+        }
+
+        /// <summary>SelectedOddSideEnum as an int: Home 1, Draw 2, Away 3.</summary>
+        private static int CashOutValue(JsonData bet)
+        {
+            var odds = bet["MatchObj"]["LiveOdds"];
+            var odd = Enumerable.Range(0, odds.Count).Select(i => odds[i])
+                .First(o => (int)o["OddType"] == (int)bet["OddType"] && (int)o["OddSubType"] == (int)bet["OddSubType"]);
+            return (int)Math.Round((int)bet["BetAmount"] * Number(bet["TransactionOdd"]) / Odd(odd, (int)bet["OddSide"]));
+        }
+
+        /// <summary>Two past meetings of the teams and the betters per side of each market.</summary>
+        private JsonData GetExtendedMatchInfo(int matchId)
+        {
+            var match = Matches[matchId];
+            var info = new JsonData();
+            info["MatchId"] = matchId;
+            info["HeadToHead"] = List(Meeting(match, 30, 2, 1), Meeting(match, 60, 0, 0));
+            foreach (var list in new[] { "HomeLastMatches", "AwayLastMatches", "HomeAthletes", "AwayAthletes" }) info[list] = List();
+            info["StandingsTables"] = null;
+            var bets = Players.Values.SelectMany(p => Enumerable.Range(0, Bets(p).Count).Select(i => Bets(p)[i])).Where(b => (string)b["MatchId"] == matchId.ToString()).ToList();
+            var odds = match["LiveOdds"];
+            info["BetStats"] = List(Enumerable.Range(0, odds.Count).Select(i =>
+            {
+                var odd = odds[i];
+                var market = bets.Where(b => (int)b["OddType"] == (int)odd["OddType"] && (int)b["OddSubType"] == (int)odd["OddSubType"]).ToList();
+                var stat = Json(new Dictionary<string, object>
+                {
+                    { "OddName", (string)odd["OddName"] }, { "OddType", (int)odd["OddType"] }, { "OddSubType", (int)odd["OddSubType"] },
+                    { "HomeBetters", market.Count(b => (int)b["OddSide"] == 1) }, { "DrawBetters", market.Count(b => (int)b["OddSide"] == 2) },
+                    { "AwayBetters", market.Count(b => (int)b["OddSide"] == 3) },
+                });
+                stat["BravestBetters"] = List();
+                return stat;
+            }).ToArray());
+            return info;
+        }
+
+        private static JsonData Meeting(JsonData match, int daysAgo, int homeScore, int awayScore)
+        {
+            var meeting = Json(new Dictionary<string, object>
+            {
+                { "MatchName", (string)match["MatchName"] }, { "HomeScore", homeScore }, { "AwayScore", awayScore },
+                { "DateOfMAtch", DateTime.UtcNow.AddDays(-daysAgo).ToString(DateFormat) },
+            });
+            meeting["HomeTeam"] = match["HomeTeam"];
+            meeting["AwayTeam"] = match["AwayTeam"];
+            return meeting;
+        }
+
+        /// <summary>
+        /// Settles a player's bet: a win pays the stake times its odds. The result is pushed to the
+        /// client as a server cash-out.
+        /// </summary>
+        public void SettleBet(string receipt, bool win)
+        {
+            var player = Players.Values.First(p => Find(p, receipt) != null);
+            var bet = Find(player, receipt);
+            int size = win ? (int)Math.Round((int)bet["BetAmount"] * Number(bet["TransactionOdd"])) : (int)bet["BetAmount"];
+            if (win) player["BankRoll"] = Bankroll(player) + size;
+            Remove(player, bet);
+            var broadcast = Json(new Dictionary<string, object>
+            {
+                { "IsLevelUp", false }, { "LevelUpBonus", 0 }, { "SessionId", "" }, { "Reciept", receipt }, { "IsWin", win }, { "WinLossSize", size },
+            });
+            broadcast["Data"] = PlayerReply(player);
+            Push("ServerBetOut", broadcast);
+        }
+    }
+}
