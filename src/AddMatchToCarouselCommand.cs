@@ -3,8 +3,8 @@ using Assets.Scripts.IOC.Signal;
 using strange.extensions.command.impl;
 
 /// <summary>
-/// Puts a placed bet's match into the carousel container of the bet's location, unless it is
-/// there already.
+/// Puts a placed bet's match into the carousel container of the bet's location, unless the
+/// container holds that match already.
 /// </summary>
 public class AddMatchToCarouselCommand : Command
 {
@@ -30,7 +30,7 @@ public class AddMatchToCarouselCommand : Command
 
         // Screen number and index are 1-based.
         var container = CarouselModel.Screens[bet.Location.ScreenNumber - 1].Containers[bet.Location.ScreenIndex - 1];
-        if (container.MatchView != null && container.MatchView.BetID == Reciept)
+        if (container.MatchView != null && container.MatchView.MatchId == bet.MatchObj.MatchId)
         {
             return;
         }

@@ -4,11 +4,13 @@ using UnityEngine;
 
 /// <summary>
 /// The popup's cash-out page: the placed bet, what it would pay now, the side's shirt or the draw,
-/// and the cash-out button (or a close button when there is nothing to cash out).
+/// the cash-out button (or a close button when there is nothing to cash out) and the favourite star
+/// of the bet's team.
 /// </summary>
 public class BetOutContainerView : View
 {
     public Signal BetOutButtonSignal = new Signal();
+    public Signal FavoriteStarSignal = new Signal();
 
     private UIButton _betOutButton;
     private GameObject _closeButton;
@@ -18,6 +20,7 @@ public class BetOutContainerView : View
         _betOutButton = transform.FindChild("CashOutButton").GetComponent<UIButton>();
         _closeButton = transform.FindChild("BetOutClose").gameObject;
         EventDelegate.Set(_betOutButton.onClick, BetOutButtonSignal.Dispatch);
+        EventDelegate.Set(transform.FindChild("FavoriteStar").GetComponent<UIButton>().onClick, FavoriteStarSignal.Dispatch);
         base.Awake();
     }
 

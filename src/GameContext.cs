@@ -40,6 +40,7 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<ExtendedMatchModel>().ToSingleton();
         injectionBinder.Bind<PushNotificationModel>().ToSingleton();
         injectionBinder.Bind<PopUpNotificationModel>().ToSingleton();
+        injectionBinder.Bind<FavoritesModel>().ToSingleton();
         BindPool(PoolConstants.POPUP_INFO_BET_IN_TYPE);
         BindPool(PoolConstants.POPUP_INFO_HEAD_TO_HEAD);
         injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
@@ -80,6 +81,12 @@ public class GameContext : MVCSContext
         commandBinder.Bind<BetInSingleDoneSignal>().To<BetInSingleDoneCommand>();
         commandBinder.Bind<BetOutSingleDoneSignal>().To<BetOutSingleDoneCommand>();
         commandBinder.Bind<MakeServerBetOutSignal>().To<MakeServerBetOutCommand>();
+        commandBinder.Bind<CreateMultipleBetInBetOutSignal>().To<CreateMultipleBetInBetOutCommand>();
+        commandBinder.Bind<UpdatePlayerAfterMultipleSignal>().To<UpdatePlayerAfterMultipleCommand>();
+        commandBinder.Bind<BetInMultipleDoneSignal>().To<BetInMultipleDoneCommand>();
+        commandBinder.Bind<BetOutMultipleDoneSignal>().To<BetOutMultipleDoneCommand>();
+        commandBinder.Bind<FavoriteMatchesUpdateSignal>().To<FavoriteMatchesUpdateCommand>();
+        commandBinder.Bind<FavoritesCreateSportSignal>().To<FavoritesCreateSportCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -91,6 +98,7 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<PopUpInfoContainerView>().To<PopUpInfoContainerMediator>();
         mediationBinder.Bind<BetInContainerView>().To<BetInContainerMediator>();
         mediationBinder.Bind<BetOutContainerView>().To<BetOutContainerMediator>();
+        mediationBinder.Bind<FavoritesSportContainerView>().To<FavoritesSportContainerMediator>();
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();

@@ -4,7 +4,8 @@ using strange.extensions.mediation.impl;
 
 /// <summary>
 /// Keeps a screen's green button in step with its containers: it offers to bet the chosen
-/// matches, or to cash out the placed bets, and it is enabled while the screen holds a match.
+/// matches, or to cash out the placed bets, and it is enabled while the screen holds a match. Its
+/// tap does it for the screen's filled containers.
 /// </summary>
 public class GreenButtonMediator : Mediator
 {
@@ -17,8 +18,12 @@ public class GreenButtonMediator : Mediator
     [Inject]
     public UpdateGreenButtonStatusSignal UpdateGreenButtonStatusSignal { get; set; }
 
+    [Inject]
+    public CreateMultipleBetInBetOutSignal CreateMultipleBetInBetOutSignal { get; set; }
+
     public override void OnRegister()
     {
+        EventDelegate.Set(View.Button.onClick, BetOrCashOutAll);
         ChangeGreenButtonTextSignal.AddListener(ChangeText);
         UpdateGreenButtonStatusSignal.AddListener(UpdateStatus);
     }
@@ -32,9 +37,18 @@ public class GreenButtonMediator : Mediator
     /// <summary>
     /// True when the screen holds matches that have no bet yet.
     /// </summary>
-    private bool IsBetIn
+    public bool IsBetIn
     {
         get { return View.Screen.Containers.Any(c => c.MatchView != null && string.IsNullOrEmpty(c.MatchView.BetID)); }
+    }
+
+    /// <summary>
+    /// The indexes of the screen's containers that hold a match.
+    /// </summary>
+    private void BetOrCashOutAll()
+    {
+        var containers = View.Screen.Containers;
+        CreateMultipleBetInBetOutSignal.Dispatch(Enumerable.Range(0, containers.Count).Where(i => containers[i].MatchView != null).ToArray());
     }
 
     private void ChangeText()

@@ -5,7 +5,8 @@ using strange.extensions.command.impl;
 
 /// <summary>
 /// Reads the carousel's filters (the first element of the reply), shows the carousel with the
-/// placed bets of its type in their containers, and builds the filter bar. With no filters the
+/// placed bets of its type in their containers, and builds the filter bar and the favourites'
+/// sports. With no filters the
 /// carousel stays closed and a message says so.
 /// </summary>
 public class LoadCarouselCommand : Command
@@ -43,6 +44,9 @@ public class LoadCarouselCommand : Command
     [Inject]
     public StartLuckyAnimationSignal StartLuckyAnimationSignal { get; set; }
 
+    [Inject]
+    public FavoritesCreateSportSignal FavoritesCreateSportSignal { get; set; }
+
     public override void Execute()
     {
         JsonData data = JsonMapper.ToObject(JsonMapper.ToJson(DataParameter));
@@ -68,6 +72,7 @@ public class LoadCarouselCommand : Command
         }
 
         FilterCreateSportSignal.Dispatch();
+        FavoritesCreateSportSignal.Dispatch();
 
         if (CarouselModel.IsLuckyBetOn)
         {

@@ -53,7 +53,8 @@ namespace StandIn.MatchHub
         {
             var bet = player == null ? null : Find(player, receipt);
             if (bet == null) return null;
-            player["BankRoll"] = Bankroll(player) + CashOutValue(bet);
+            bet["WinAmount"] = CashOutValue(bet);
+            player["BankRoll"] = Bankroll(player) + (int)bet["WinAmount"];
             Remove(player, bet);
             var reply = Json(new Dictionary<string, object> { { "IsLevelUp", false }, { "LevelUpBonus", 0 } });
             reply["Data"] = PlayerReply(player);
@@ -70,8 +71,9 @@ namespace StandIn.MatchHub
             return Enumerable.Range(0, Bets(player).Count).Select(i => Bets(player)[i]).FirstOrDefault(b => (string)b["Reciept"] == receipt);
         }
 
-        private static void Remove(JsonData player, JsonData bet)
+        private void Remove(JsonData player, JsonData bet)
         {
+            Settled[(string)bet["Reciept"]] = bet;
             var others = Enumerable.Range(0, Bets(player).Count).Select(i => Bets(player)[i]).Where(b => b != bet).ToArray();
             player["Bets"] = List(others);
         }
@@ -145,6 +147,7 @@ namespace StandIn.MatchHub
             var bet = Find(player, receipt);
             int size = win ? (int)Math.Round((int)bet["BetAmount"] * Number(bet["TransactionOdd"])) : (int)bet["BetAmount"];
             if (win) player["BankRoll"] = Bankroll(player) + size;
+            bet["WinAmount"] = win ? size : 0;
             Remove(player, bet);
             var broadcast = Json(new Dictionary<string, object>
             {

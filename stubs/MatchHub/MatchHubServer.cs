@@ -21,6 +21,9 @@ namespace StandIn.MatchHub
         /// <summary>Players by id, as the server sends them.</summary>
         public readonly Dictionary<string, JsonData> Players = new Dictionary<string, JsonData>();
 
+        /// <summary>The players' comments (rating and text).</summary>
+        public readonly List<JsonData> Comments = new List<JsonData>();
+
         /// <summary>Every call received: the hub method and its arguments as JSON.</summary>
         public readonly List<KeyValuePair<string, string>> Calls = new List<KeyValuePair<string, string>>();
 
@@ -56,6 +59,13 @@ namespace StandIn.MatchHub
                 case "GetExtendedMatchInfo": reply["R"] = GetExtendedMatchInfo((int)args[0]["MatchId"]); break;
                 case "BetInSingle": reply["R"] = BetIn(Caller(request), args[0]["Data"]); break;
                 case "BetOutSingle": reply["R"] = BetOut(Caller(request), (string)args[0]["Reciept"]); break;
+                case "BetInMultiple": reply["R"] = BetInMultiple(Caller(request), args[0]["Data"]); break;
+                case "BetOutMultiple": reply["R"] = BetOutMultiple(Caller(request), args[0]["Reciepts"]); break;
+                case "AddRemoveFavorite": reply["R"] = AddRemoveFavorite(Caller(request), args[0]["TeamId"], (int)args[0]["FavoriteAction"]); break;
+                case "GetBetInfo": reply["R"] = GetBetInfo((string)args[0]["Reciept"]); break;
+                case "GetInitSettingsLeagues": reply["R"] = InitSettingsLeagues(); break;
+                case "GetTeamSearchResult": reply["R"] = TeamSearch(args[0]); break;
+                case "CreateComment": Comments.Add(args[0]); reply["R"] = true; break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }
             if (reply.ContainsKey("R") && reply["R"] == null) reply["E"] = method + " refused";

@@ -93,8 +93,12 @@ public abstract class UIBasicSprite : UIWidget
 
 public class UISprite : UIBasicSprite
 {
+    private static readonly UIAtlas names = new UIAtlas();
+
     public string spriteName { get; set; } = "";
-    public UIAtlas atlas { get; set; }
+
+    /// <summary>Atlases are names only: every sprite name is in the atlas.</summary>
+    public UIAtlas atlas { get; set; } = names;
 
     public void MakePixelPerfect() { }
 }

@@ -62,7 +62,7 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-        /// <summary>A text file of that name as a TextAsset, else null.</summary>
+        /// <summary>A text file of that name as a TextAsset, else the blank prefab of that name.</summary>
         public static Object Load(string path)
         {
             foreach (var ext in new[] { ".txt", ".csv", ".json" })
@@ -70,7 +70,7 @@ namespace UnityEngine
                 var file = Path.Combine(Engine.ResourcesPath, path + ext);
                 if (File.Exists(file)) return new TextAsset { name = path, text = File.ReadAllText(file) };
             }
-            return null;
+            return Load<GameObject>(path);
         }
 
         /// <summary>Text assets from files; a GameObject is a blank prefab of that name; other assets are names only.</summary>
@@ -85,7 +85,7 @@ namespace UnityEngine
                 }
                 return (T)(Object)prefab;
             }
-            if (typeof(T) == typeof(TextAsset)) return (T)Load(path);
+            if (typeof(T) == typeof(TextAsset)) return Load(path) as T;
             var asset = (T)Activator.CreateInstance(typeof(T));
             asset.name = path;
             return asset;
