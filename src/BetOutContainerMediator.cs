@@ -27,6 +27,7 @@ public class BetOutContainerMediator : Mediator
 
     public override void OnRegister()
     {
+        View.Init();
         View.BetOutButtonSignal.AddListener(BetOutSignal.Dispatch);
         View.FavoriteStarSignal.AddListener(ToggleFavorite);
     }

@@ -15,13 +15,12 @@ public class BetOutContainerView : View
     private UIButton _betOutButton;
     private GameObject _closeButton;
 
-    protected override void Awake()
+    public void Init()
     {
         _betOutButton = transform.FindChild("CashOutButton").GetComponent<UIButton>();
         _closeButton = transform.FindChild("BetOutClose").gameObject;
         EventDelegate.Set(_betOutButton.onClick, BetOutButtonSignal.Dispatch);
         EventDelegate.Set(transform.FindChild("FavoriteStar").GetComponent<UIButton>().onClick, FavoriteStarSignal.Dispatch);
-        base.Awake();
     }
 
     private UILabel Label(string child)

@@ -41,8 +41,13 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<PushNotificationModel>().ToSingleton();
         injectionBinder.Bind<PopUpNotificationModel>().ToSingleton();
         injectionBinder.Bind<FavoritesModel>().ToSingleton();
-        BindPool(PoolConstants.POPUP_INFO_BET_IN_TYPE);
-        BindPool(PoolConstants.POPUP_INFO_HEAD_TO_HEAD);
+        injectionBinder.Bind<MPFilterModel>().ToSingleton();
+        injectionBinder.Bind<RoomDetailesModel>().ToSingleton();
+        injectionBinder.Bind<CreateRoomModel>().ToSingleton();
+        foreach (var pool in typeof(PoolConstants).GetFields())
+        {
+            BindPool((string)pool.GetValue(null));
+        }
         injectionBinder.Bind<PeriodicLeaderboardBonusController>().ToValue(contextView.GetComponent<PeriodicLeaderboardBonusController>());
 
         commandBinder.Bind<StartSignal>().To<StartCommand>().Once();
@@ -87,6 +92,16 @@ public class GameContext : MVCSContext
         commandBinder.Bind<BetOutMultipleDoneSignal>().To<BetOutMultipleDoneCommand>();
         commandBinder.Bind<FavoriteMatchesUpdateSignal>().To<FavoriteMatchesUpdateCommand>();
         commandBinder.Bind<FavoritesCreateSportSignal>().To<FavoritesCreateSportCommand>();
+        commandBinder.Bind<LoadSceneMultiplayerCommandSignal>().To<LoadSceneMultiplayerCommand>();
+        commandBinder.Bind<MPFilterCreateSportCommandSignal>().To<MPFilterCreateSportCommand>();
+        commandBinder.Bind<MPFilterCreateCountryCommandSignal>().To<MPFilterCreateCountryCommand>();
+        commandBinder.Bind<MPFilterCreateLeagueCommandSignal>().To<MPFilterCreateLeagueCommand>();
+        commandBinder.Bind<MPFilterCreateRoomsCommandSignal>().To<MPFilterCreateRoomsCommand>();
+        commandBinder.Bind<ClearRoomListCommandSignal>().To<ClearRoomListCommand>();
+        commandBinder.Bind<GetExtendedMatchInfoForMPSignal>().To<GetExtendedMatchInfoForMPCommand>();
+        commandBinder.Bind<GetExtendedRoomDetailsCommandSignal>().To<GetExtendedRoomDetailsCommand>();
+        commandBinder.Bind<OnReceivePlayerJoinSignal>().To<PlayerJoinRoomCommand>();
+        commandBinder.Bind<OnReceiveMultiplayerBetOutSignal>().To<MultiplayerBetOutCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -99,6 +114,16 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<BetInContainerView>().To<BetInContainerMediator>();
         mediationBinder.Bind<BetOutContainerView>().To<BetOutContainerMediator>();
         mediationBinder.Bind<FavoritesSportContainerView>().To<FavoritesSportContainerMediator>();
+        mediationBinder.Bind<PopUpCashierView>().To<PopUpCashierMediator>();
+        mediationBinder.Bind<SceneMultiplayerView>().To<SceneMultiplayerMediator>();
+        mediationBinder.Bind<MPRoomListView>().To<MPRoomListMediator>();
+        mediationBinder.Bind<MPFilterSportContainerView>().To<MPFilterSportContainerMediator>();
+        mediationBinder.Bind<MPFilterCountryContainerView>().To<MPFilterCountryContainerMediator>();
+        mediationBinder.Bind<MPFilterLeagueContainerView>().To<MPFilterLeagueContainerMediator>();
+        mediationBinder.Bind<MPRoomItemView>().To<MPRoomItemMediator>();
+        mediationBinder.Bind<TennisScoreView>().To<TennisScoreMediator>();
+        mediationBinder.Bind<RoomDetailsView>().To<RoomDetailsMediator>();
+        mediationBinder.Bind<MPTutorialLockerView>().To<MPTutorialLockerMediator>();
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();

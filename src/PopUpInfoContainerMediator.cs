@@ -33,6 +33,7 @@ public class PopUpInfoContainerMediator : Mediator
 
     public override void OnRegister()
     {
+        View.Init();
         PopUpInfoModel.View = View;
         PopUpInfoModel.HeadToHeadView = View.HeadToHead;
         View.CloseSignal.AddListener(PopUpInfoCloseSignal.Dispatch);

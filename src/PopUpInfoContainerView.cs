@@ -16,7 +16,7 @@ public class PopUpInfoContainerView : View
 
     public Signal CloseSignal = new Signal();
 
-    protected override void Awake()
+    public void Init()
     {
         var pages = transform.FindChild("Pages");
         _centerOnChild = pages.GetComponent<UICenterOnChild>();
@@ -26,7 +26,6 @@ public class PopUpInfoContainerView : View
         InfoScroll = transform.FindChild("Info").GetComponent<UIScrollView>();
         HeadToHead = InfoScroll.transform.FindChild("HeadToHead").GetComponent<HeadToHeadContainerView>();
         EventDelegate.Set(transform.FindChild("PopUpClose").GetComponent<UIButton>().onClick, CloseSignal.Dispatch);
-        base.Awake();
     }
 
     /// <summary>

@@ -27,6 +27,11 @@ public class SoundManagerView : MonoBehaviour
         Play("IncreaseBet");
     }
 
+    public static void PlaySwipeNextPage()
+    {
+        Play("SwipeNextPage");
+    }
+
     private static void Play(string sound)
     {
         if (!IsMuted)

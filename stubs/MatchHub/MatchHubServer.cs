@@ -17,6 +17,7 @@ namespace StandIn.MatchHub
         public const int StartingGoldenBalls = 10;
 
         private readonly List<HubLink> links = new List<HubLink>();
+        private readonly Dictionary<HubLink, string> linkPlayers = new Dictionary<HubLink, string>();
 
         /// <summary>Players by id, as the server sends them.</summary>
         public readonly Dictionary<string, JsonData> Players = new Dictionary<string, JsonData>();
@@ -44,6 +45,7 @@ namespace StandIn.MatchHub
         public string Invoke(HubLink link, HTTPRequest request, string callJson)
         {
             LastRequest = request;
+            if (request.Headers.TryGetValue("PlayerId", out var caller)) linkPlayers[link] = caller;
             var call = JsonMapper.ToObject(callJson);
             var method = (string)call["M"];
             var args = call["A"];
@@ -66,6 +68,8 @@ namespace StandIn.MatchHub
                 case "GetInitSettingsLeagues": reply["R"] = InitSettingsLeagues(); break;
                 case "GetTeamSearchResult": reply["R"] = TeamSearch(args[0]); break;
                 case "CreateComment": Comments.Add(args[0]); reply["R"] = true; break;
+                case "GetMultiplayerRooms": reply["R"] = GetMultiplayerRooms(args[0]); break;
+                case "GetSpecificMultiplayerRoom": reply["R"] = Rooms.TryGetValue((string)args[0]["RoomId"], out var room) ? room : null; break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }
             if (reply.ContainsKey("R") && reply["R"] == null) reply["E"] = method + " refused";
@@ -96,13 +100,18 @@ namespace StandIn.MatchHub
 
         private void Push(string method, params JsonData[] args)
         {
+            PushTo(links, method, args);
+        }
+
+        private void PushTo(IEnumerable<HubLink> to, string method, params JsonData[] args)
+        {
             var call = new JsonData();
             call["H"] = "MatchHub";
             call["M"] = method;
             call["A"] = List(args);
             var message = new JsonData();
             message["M"] = List(call);
-            foreach (var link in links) link.Push(message.ToJson());
+            foreach (var link in to.ToArray()) link.Push(message.ToJson());
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ namespace StandIn.MatchHub
             AddMatch(2001, basketball, pro, "Harbor Hawks", "Canyon Suns", 1, now.AddMinutes(-20), 1.70, 0, 2.15);
             AddMatch(2002, basketball, pro, "Lake Pioneers", "Ridge Giants", 0, now.AddDays(3), 1.90, 0, 1.90);
             AddMatch(3001, tennis, tour, "A. Moreau", "K. Lindqvist", 0, now.AddHours(5), 1.60, 0, 2.40);
+            AddRooms();
         }
 
         private static JsonData Sport(int id, string name)

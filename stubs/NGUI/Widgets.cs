@@ -271,3 +271,24 @@ public class UICenterOnChild : MonoBehaviour
         onCenter?.Invoke(centeredObject);
     }
 }
+
+public class UIWrapContent : MonoBehaviour
+{
+    public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
+
+    public OnInitializeItem onInitializeItem;
+    public int itemSize = 100;
+    public int minIndex;
+    public int maxIndex;
+
+    /// <summary>Puts the children in name order and fills each from the first index on.</summary>
+    public void SortAlphabetically()
+    {
+        var children = transform.children.Where(t => t.gameObject.activeSelf && !t.destroyed).OrderBy(t => t.name, StringComparer.Ordinal).ToList();
+        for (int i = 0; i < children.Count; i++)
+        {
+            children[i].SetSiblingIndex(i);
+            if (minIndex + i <= maxIndex) onInitializeItem?.Invoke(children[i].gameObject, i, minIndex + i);
+        }
+    }
+}

@@ -60,11 +60,15 @@ namespace strange.extensions.context.impl
 
         protected virtual void mapBindings() { }
 
-        /// <summary>Injects the context view and mediates the views that woke before the bindings.</summary>
+        /// <summary>
+        /// Injects the context view, then mediates every view under it (inactive ones too) and the
+        /// views that woke before the bindings.
+        /// </summary>
         protected virtual void postBindings()
         {
             bound = true;
             injectionBinder.injector.Inject(contextView.GetComponent<ContextView>());
+            mediationBinder.MediateChildren(contextView, this);
             foreach (var view in earlyViews.ToArray()) AddView(view);
             earlyViews.Clear();
         }
@@ -73,7 +77,7 @@ namespace strange.extensions.context.impl
 
         public void AddView(object view)
         {
-            if (bound) mediationBinder.Mediate((View)view);
+            if (bound) mediationBinder.MediateChildren(((View)view).gameObject, this);
             else earlyViews.Add((View)view);
         }
 
@@ -267,9 +271,12 @@ namespace strange.extensions.mediation.impl
 {
     public class View : MonoBehaviour
     {
-        private IContext registeredContext;
+        internal IContext registeredContext;
 
-        protected virtual void Awake() { Register(false); }
+        protected virtual void Awake()
+        {
+            if (registeredContext == null) Register(false);
+        }
 
         protected virtual void Start()
         {
@@ -294,8 +301,7 @@ namespace strange.extensions.mediation.impl
             {
                 context = strange.extensions.context.impl.MVCSContext.firstContext;
             }
-            if (context == null) return;
-            registeredContext = context;
+            if (context == null || registeredContext != null) return;
             context.AddView(this);
         }
     }
@@ -328,8 +334,19 @@ namespace strange.extensions.mediation.impl
             return binding;
         }
 
+        /// <summary>Mediates each view on that object and under it, inactive ones too, once.</summary>
+        internal void MediateChildren(GameObject root, IContext context)
+        {
+            foreach (var view in root.GetComponentsInChildren<View>())
+            {
+                if (view.registeredContext != null) continue;
+                view.registeredContext = context;
+                Mediate(view);
+            }
+        }
+
         /// <summary>Injects the view, then adds, injects and registers each of its mediators.</summary>
-        internal void Mediate(View view)
+        private void Mediate(View view)
         {
             injectionBinder.Inject(view);
             if (!bindings.TryGetValue(view.GetType(), out var binding)) return;

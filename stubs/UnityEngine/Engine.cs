@@ -69,7 +69,8 @@ namespace StandIn
                 foreach (var setting in settings)
                 {
                     var eq = setting.IndexOf('=');
-                    if (eq > 0) SetMember(go, setting.Substring(0, eq), setting.Substring(eq + 1), loaded);
+                    if (setting == "active=false") go.SetActive(false);
+                    else if (eq > 0) SetMember(go, setting.Substring(0, eq), setting.Substring(eq + 1), loaded);
                     else go.AddComponent(FindType(setting));
                 }
             }
