@@ -49,4 +49,85 @@ public class MultiplayerTests
         Engine.Run(1);
         Assert.Empty(Rooms());
     }
+
+    [Fact]
+    public void M3_M7_RoomTapOpensItsDetailsAndMatchInfo()
+    {
+        var server = Play.Start();
+        OpenMultiplayer();
+
+        Host.Execute("click RoomItem_0");
+        Engine.Run(1);
+
+        Assert.Equal("room-1", Play.Get<RoomDetailesModel>().SelectedRoomModel.RoomId);
+        Assert.Equal("Northbridge", Play.Label(Details + "MatchDetails/TeamsContainer/HomeTeam/TeamName"));
+        Assert.Equal("200", Play.Label(Details + "InfoScrollView/0_MatchDetails/BankForMatch/CountCoints"));
+        Assert.Equal(1001, Play.Get<ExtendedMatchModel>().MatchId);
+        Assert.Equal("2 : 1 W", Play.Label(Details + "InfoScrollView/3_HeadToHead/HeadToHeadContainer/HeadToHeadItem_0/Score"));
+        Assert.Equal(12, Engine.SceneObjects().Count(go => go.activeInHierarchy && go.name.StartsWith("TeamLeftItem_") || go.activeInHierarchy && go.name.StartsWith("TeamRightItem_")));
+        Assert.Contains(Host.Screen(), line => line.EndsWith("StandingsItem_0/Values: 3 9 3 0 0 3"));
+        Assert.Contains(Host.Screen(), line => line.EndsWith("/Score: 3 : 0"));
+
+        server.UpdateMatch(1001, 2, 0);
+        Engine.Run(1);
+        Assert.Equal("2", Play.Label(Details + "MatchDetails/Flag/ScoreContainer/HomeScore"));
+    }
+
+    [Fact]
+    public void M4_InviteOpensTheRoom()
+    {
+        Play.Start();
+
+        Play.Get<GetExtendedRoomDetailsCommandSignal>().Dispatch("room-2");
+        Engine.Run(1);
+
+        Assert.True(Play.Shown("RoomDetails"));
+        Assert.Equal("Valle Verde", Play.Label(Details + "MatchDetails/TeamsContainer/HomeTeam/TeamName"));
+    }
+
+    [Fact]
+    public void M10_PlayerJoinRaisesTheBetters()
+    {
+        var server = Play.Start();
+        OpenMultiplayer();
+        Host.Execute("click RoomItem_0");
+        Engine.Run(1);
+
+        server.PlayerJoin("room-1", "Eve", 1);
+        Engine.Run(1);
+
+        Assert.Equal("2", Play.Label(Details + "InfoScrollView/0_MatchDetails/PeopleMeter/HomeCountPeople/Count"));
+        Assert.Equal("300", Play.Label(Details + "InfoScrollView/0_MatchDetails/BankForMatch/CountCoints"));
+    }
+
+    [Fact]
+    public void M11_RoomResultPaysThePlayer()
+    {
+        var server = Play.Start();
+        var player = server.Players.Values.Single();
+        server.Rooms["room-1"]["HomeBetters"].Add(player);
+
+        server.SettleRoom("room-1", 1);
+        Engine.Run(2);
+
+        Assert.True(Play.Get<PopUpNotificationModel>().IsWin);
+        Assert.Equal("room-1", Play.Get<PopUpNotificationModel>().RoomId);
+        Assert.Equal("10,100", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+    }
+
+    [Fact]
+    public void S11_MultiplayerTutorialLockerOpensTheBetSizePopup()
+    {
+        Play.Start();
+        bool betSize = false;
+        Play.Get<ShowPopUpBetSizeSignal>().AddListener(() => betSize = true);
+        Assert.False(Play.Shown("MPTutorialLocker"));
+
+        Play.Get<MPTutorialLockerSignal>().Dispatch();
+        Assert.True(Play.Shown("MPTutorialLocker"));
+        Host.Execute("click CreateRoomButton");
+
+        Assert.True(betSize);
+        Assert.False(Play.Shown("MPTutorialLocker"));
+    }
 }

@@ -105,8 +105,14 @@ namespace StandIn.MatchHub
             var info = new JsonData();
             info["MatchId"] = matchId;
             info["HeadToHead"] = List(Meeting(match, 30, 2, 1), Meeting(match, 60, 0, 0));
-            foreach (var list in new[] { "HomeLastMatches", "AwayLastMatches", "HomeAthletes", "AwayAthletes" }) info[list] = List();
-            info["StandingsTables"] = null;
+            info["HomeLastMatches"] = List(Meeting(match, 7, 3, 0));
+            info["AwayLastMatches"] = List(Meeting(match, 8, 1, 1));
+            info["HomeAthletes"] = Athletes((string)match["HomeTeam"]["TeamName"]);
+            info["AwayAthletes"] = Athletes((string)match["AwayTeam"]["TeamName"]);
+            var table = new JsonData();
+            table["Name"] = match["MatchLeague"]["LeagueName"];
+            table["StandingsRows"] = List(Standing(match["HomeTeam"], 1, 3, 0, 0), Standing(match["AwayTeam"], 2, 2, 1, 0));
+            info["StandingsTables"] = List(table);
             var bets = Players.Values.SelectMany(p => Enumerable.Range(0, Bets(p).Count).Select(i => Bets(p)[i])).Where(b => (string)b["MatchId"] == matchId.ToString()).ToList();
             var odds = match["LiveOdds"];
             info["BetStats"] = List(Enumerable.Range(0, odds.Count).Select(i =>
@@ -119,10 +125,36 @@ namespace StandIn.MatchHub
                     { "HomeBetters", market.Count(b => (int)b["OddSide"] == 1) }, { "DrawBetters", market.Count(b => (int)b["OddSide"] == 2) },
                     { "AwayBetters", market.Count(b => (int)b["OddSide"] == 3) },
                 });
-                stat["BravestBetters"] = List();
+                stat["BravestBetters"] = List(market.OrderByDescending(b => (int)b["BetAmount"]).Select(b => Json(new Dictionary<string, object>
+                {
+                    { "BetAmount", (int)b["BetAmount"] }, { "NameLabel", (string)Players[(string)b["PlayerId"]]["PlayerLabel"] },
+                    { "PlayerIdContext", (string)b["PlayerId"] }, { "FBImage", "" },
+                })).ToArray());
                 return stat;
             }).ToArray());
             return info;
+        }
+
+        /// <summary>A line-up of six players of that team.</summary>
+        private static JsonData Athletes(string team)
+        {
+            return List(Enumerable.Range(1, 6).Select(i => Json(new Dictionary<string, object>
+            {
+                { "AthleteId", i }, { "ShirtNumber", i.ToString() }, { "FirstName", team }, { "LastName", "Player " + i },
+            })).ToArray());
+        }
+
+        private static JsonData Standing(JsonData team, int position, int wins, int draws, int losses)
+        {
+            var row = new JsonData();
+            row["Position"] = position;
+            row["StandingsTeam"] = team;
+            row["Cols"] = Json(new Dictionary<string, object>
+            {
+                { "matchesTotal", (wins + draws + losses).ToString() }, { "pointsTotal", (3 * wins + draws).ToString() }, { "winTotal", wins.ToString() },
+                { "drawTotal", draws.ToString() }, { "lossTotal", losses.ToString() }, { "goalDiffTotal", (wins - losses).ToString() },
+            });
+            return row;
         }
 
         private static JsonData Meeting(JsonData match, int daysAgo, int homeScore, int awayScore)

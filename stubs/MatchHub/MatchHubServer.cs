@@ -45,7 +45,7 @@ namespace StandIn.MatchHub
         public string Invoke(HubLink link, HTTPRequest request, string callJson)
         {
             LastRequest = request;
-            if (request.Headers.TryGetValue("PlayerId", out var caller)) linkPlayers[link] = caller;
+            if (request.Headers.TryGetValue("PlayerId", out var caller) && caller != "") linkPlayers[link] = caller;
             var call = JsonMapper.ToObject(callJson);
             var method = (string)call["M"];
             var args = call["A"];
@@ -54,7 +54,10 @@ namespace StandIn.MatchHub
             reply["I"] = call["I"];
             switch (method)
             {
-                case "GetPlayerInfo": reply["R"] = GetPlayerInfo(args[0]); break;
+                case "GetPlayerInfo":
+                    reply["R"] = GetPlayerInfo(args[0]);
+                    linkPlayers[link] = (string)reply["R"]["PlayerId"];
+                    break;
                 case "GetGameInfo": reply["R"] = GameInfo(); break;
                 case "GetAllFilters": reply["R"] = GetAllFilters((int)args[0]["MatchType"]); break;
                 case "GetMatchesByFilter": reply["R"] = GetMatchesByFilter(args[0]); break;
