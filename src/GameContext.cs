@@ -102,6 +102,15 @@ public class GameContext : MVCSContext
         commandBinder.Bind<GetExtendedRoomDetailsCommandSignal>().To<GetExtendedRoomDetailsCommand>();
         commandBinder.Bind<OnReceivePlayerJoinSignal>().To<PlayerJoinRoomCommand>();
         commandBinder.Bind<OnReceiveMultiplayerBetOutSignal>().To<MultiplayerBetOutCommand>();
+        commandBinder.Bind<JoinMultiplayerRoomSignal>().To<JoinMultiplayerRoomCommand>();
+        commandBinder.Bind<ShowRoomPeopelsSignal>().To<ShowRoomPeopelsCommand>();
+        commandBinder.Bind<CreateRoomFiltersSignal>().To<CreateRoomFiltersCommand>();
+        commandBinder.Bind<CreateRoomSportsSignal>().To<CreateRoomSportsCommand>();
+        commandBinder.Bind<SelectRoomSportSignal>().To<SelectRoomSportCommand>();
+        commandBinder.Bind<ReloadRoomMatchesCommandSignal>().To<ReloadRoomMatchesCommand>();
+        commandBinder.Bind<SaveRoomMatchesSignal>().To<SaveRoomMatchesCommand>();
+        commandBinder.Bind<CreateRoomMatchesSignal>().To<CreateRoomMatchesCommand>();
+        commandBinder.Bind<SendCreateRoomRequestSignal>().To<SendCreateRoomRequestCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -124,6 +133,10 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<TennisScoreView>().To<TennisScoreMediator>();
         mediationBinder.Bind<RoomDetailsView>().To<RoomDetailsMediator>();
         mediationBinder.Bind<MPTutorialLockerView>().To<MPTutorialLockerMediator>();
+        mediationBinder.Bind<RoomBetInView>().To<RoomBetInMediator>();
+        mediationBinder.Bind<RoomPeopelsView>().To<RoomPeopelsMediator>();
+        mediationBinder.Bind<BetSizePopUpView>().To<BetSizePopUpMediator>();
+        mediationBinder.Bind<CreateRoomView>().To<CreateRoomMediator>();
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();

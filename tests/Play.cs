@@ -13,6 +13,7 @@ public static class Play
     public static MatchHubServer Start(MatchHubServer server = null, float seconds = 5)
     {
         Engine.Reset();
+        Facebook.Unity.FB.LogOut();
         Host.Start(server);
         Engine.Run(seconds);
         return Host.Server;

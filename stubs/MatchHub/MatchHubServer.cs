@@ -72,6 +72,8 @@ namespace StandIn.MatchHub
                 case "GetTeamSearchResult": reply["R"] = TeamSearch(args[0]); break;
                 case "CreateComment": Comments.Add(args[0]); reply["R"] = true; break;
                 case "GetMultiplayerRooms": reply["R"] = GetMultiplayerRooms(args[0]); break;
+                case "JoinMultiplayerRoom": reply["R"] = JoinRoom(Caller(request), (string)args[0]["MultiplayerRoomId"], (int)args[0]["JoinSide"]); break;
+                case "CreateMultiplayerRoom": reply["R"] = CreateRoom(Caller(request), args[0]); break;
                 case "GetSpecificMultiplayerRoom": reply["R"] = Rooms.TryGetValue((string)args[0]["RoomId"], out var room) ? room : null; break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }

@@ -41,7 +41,10 @@ namespace StandIn.MatchHub
             room["CreatingPlayer"] = (JsonData)betters[0];
             room["Authorized"] = List();
             for (int side = 1; side <= 3; side++) room[Sides[side]] = List();
-            for (int i = 0; i < betters.Length; i += 2) AddBetter(room, (JsonData)betters[i], (int)betters[i + 1]);
+            for (int i = 0; i < betters.Length; i += 2)
+            {
+                if ((int)betters[i + 1] > 0) AddBetter(room, (JsonData)betters[i], (int)betters[i + 1]);
+            }
             Rooms[id] = room;
         }
 
@@ -67,6 +70,42 @@ namespace StandIn.MatchHub
                     && (requestType < 2 || (int)m["MatchLeague"]["LeagueCountry"]["CountryId"] == (int)request["CountryId"])
                     && (requestType < 3 || (int)m["MatchLeague"]["LeagueId"] == (int)request["LeagueId"]);
             }).ToArray());
+        }
+
+        /// <summary>
+        /// Takes the room's stake in coins and golden balls and adds the player on that side; null
+        /// when the player can't pay or is in the room already.
+        /// </summary>
+        private JsonData JoinRoom(JsonData player, string roomId, int side)
+        {
+            if (player == null || side < 1 || side > 3 || !Rooms.TryGetValue(roomId, out var room)) return null;
+            if (new[] { 1, 2, 3 }.Any(s => Betters(room, s).Any(b => (string)b["PlayerId"] == (string)player["PlayerId"]))) return null;
+            int stake = (int)room["RoomStake"], balls = (int)room["RoomGoldenBallStake"];
+            if (Bankroll(player) < stake || (int)player["GoldenBalls"] < balls) return null;
+            player["BankRoll"] = Bankroll(player) - stake;
+            player["GoldenBalls"] = (int)player["GoldenBalls"] - balls;
+            AddBetter(room, player, side);
+            return PlayerReply(player);
+        }
+
+        /// <summary>A new room on the request's match, the creator joining on the request's side.</summary>
+        private JsonData CreateRoom(JsonData player, JsonData request)
+        {
+            var room = request["Room"];
+            if (player == null || !Matches.ContainsKey((int)room["RoomMatchId"])) return null;
+            var id = "room-" + (Rooms.Count + 1);
+            AddRoom(id, (int)room["RoomMatchId"], (int)room["RoomType"], (int)room["RoomStake"], (int)room["RoomGoldenBallStake"], player, 0);
+            Rooms[id]["CreatingPlayer"] = player;
+            var joined = JoinRoom(player, id, (int)request["JoinSide"]);
+            if (joined == null)
+            {
+                Rooms.Remove(id);
+                return null;
+            }
+            var reply = new JsonData();
+            reply["UpdatedPlayer"] = joined;
+            reply["Room"] = Rooms[id];
+            return reply;
         }
 
         private static IEnumerable<JsonData> Betters(JsonData room, int side)

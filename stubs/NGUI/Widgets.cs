@@ -281,14 +281,17 @@ public class UIWrapContent : MonoBehaviour
     public int minIndex;
     public int maxIndex;
 
-    /// <summary>Puts the children in name order and fills each from the first index on.</summary>
+    /// <summary>
+    /// Puts the children in name order down the list and fills each: the n-th is at real index -n,
+    /// within minIndex and maxIndex.
+    /// </summary>
     public void SortAlphabetically()
     {
         var children = transform.children.Where(t => t.gameObject.activeSelf && !t.destroyed).OrderBy(t => t.name, StringComparer.Ordinal).ToList();
         for (int i = 0; i < children.Count; i++)
         {
             children[i].SetSiblingIndex(i);
-            if (minIndex + i <= maxIndex) onInitializeItem?.Invoke(children[i].gameObject, i, minIndex + i);
+            if (-i >= minIndex && -i <= maxIndex) onInitializeItem?.Invoke(children[i].gameObject, i, -i);
         }
     }
 }
