@@ -44,6 +44,7 @@ public class GameContext : MVCSContext
         injectionBinder.Bind<MPFilterModel>().ToSingleton();
         injectionBinder.Bind<RoomDetailesModel>().ToSingleton();
         injectionBinder.Bind<CreateRoomModel>().ToSingleton();
+        injectionBinder.Bind<OpenPopupSignal>().ToSingleton().ToName(PopUps.FreeCredits);
         foreach (var pool in typeof(PoolConstants).GetFields())
         {
             BindPool((string)pool.GetValue(null));
@@ -111,6 +112,8 @@ public class GameContext : MVCSContext
         commandBinder.Bind<SaveRoomMatchesSignal>().To<SaveRoomMatchesCommand>();
         commandBinder.Bind<CreateRoomMatchesSignal>().To<CreateRoomMatchesCommand>();
         commandBinder.Bind<SendCreateRoomRequestSignal>().To<SendCreateRoomRequestCommand>();
+        commandBinder.Bind<UpdatePlayerAfterPurchaseSignal>().To<UpdatePlayerAfterPurchaseCommand>();
+        commandBinder.Bind<UpdatePlayerAfterAwardCurrencySignal>().To<UpdatePlayerAfterAwardCurrencyCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -137,6 +140,8 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<RoomPeopelsView>().To<RoomPeopelsMediator>();
         mediationBinder.Bind<BetSizePopUpView>().To<BetSizePopUpMediator>();
         mediationBinder.Bind<CreateRoomView>().To<CreateRoomMediator>();
+        mediationBinder.Bind<PopUpFreeCreditsView>().To<PopUpFreeCreditsMediator>();
+        mediationBinder.Bind<MessageBoxView>().To<MessageBoxMediator>();
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();

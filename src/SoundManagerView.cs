@@ -27,6 +27,11 @@ public class SoundManagerView : MonoBehaviour
         Play("IncreaseBet");
     }
 
+    public static void PlayGeneric()
+    {
+        Play("Generic");
+    }
+
     public static void PlaySwipeNextPage()
     {
         Play("SwipeNextPage");

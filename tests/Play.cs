@@ -13,7 +13,6 @@ public static class Play
     public static MatchHubServer Start(MatchHubServer server = null, float seconds = 5)
     {
         Engine.Reset();
-        Facebook.Unity.FB.LogOut();
         Host.Start(server);
         Engine.Run(seconds);
         return Host.Server;
@@ -26,10 +25,10 @@ public static class Play
         Engine.Run(5);
     }
 
-    public static T Get<T>()
+    public static T Get<T>(object name = null)
     {
         var root = Object.FindObjectOfType<GameRoot>();
-        return ((MVCSContext)root.context).injectionBinder.GetInstance<T>();
+        return ((MVCSContext)root.context).injectionBinder.GetInstance<T>(name);
     }
 
     public static string Label(string path)

@@ -8,6 +8,16 @@ public class AdColony : MonoBehaviour
 
     public static V4VCResultDelegate OnV4VCResult;
 
+    static AdColony()
+    {
+        StandIn.Engine.Resetting += () =>
+        {
+            OnV4VCResult = null;
+            VideoZones.Clear();
+            V4VCAmount = 0;
+        };
+    }
+
     /// <summary>Zones that have a video to show (set by tests only).</summary>
     public static readonly HashSet<string> VideoZones = new HashSet<string>();
 

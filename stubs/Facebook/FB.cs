@@ -45,6 +45,8 @@ namespace Facebook.Unity
             { "id", "100001" }, { "first_name", "Stand" }, { "last_name", "In" }, { "email", "stand.in@example.com" },
         };
 
+        static FB() { StandIn.Engine.Resetting += () => IsLoggedIn = false; }
+
         public static bool IsLoggedIn { get; private set; }
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)

@@ -55,7 +55,7 @@ namespace StandIn.MatchHub
             switch (method)
             {
                 case "GetPlayerInfo":
-                    reply["R"] = GetPlayerInfo(args[0]);
+                    reply["R"] = WithLeaderBoard(GetPlayerInfo(args[0]));
                     linkPlayers[link] = (string)reply["R"]["PlayerId"];
                     break;
                 case "GetGameInfo": reply["R"] = GameInfo(); break;
@@ -74,6 +74,10 @@ namespace StandIn.MatchHub
                 case "GetMultiplayerRooms": reply["R"] = GetMultiplayerRooms(args[0]); break;
                 case "JoinMultiplayerRoom": reply["R"] = JoinRoom(Caller(request), (string)args[0]["MultiplayerRoomId"], (int)args[0]["JoinSide"]); break;
                 case "CreateMultiplayerRoom": reply["R"] = CreateRoom(Caller(request), args[0]); break;
+                case "PlacePurchase": reply["R"] = PlacePurchase(Caller(request), args[0]); break;
+                case "CollectBonus": reply["R"] = CollectBonus(Caller(request), (int)args[0]["BonusType"]); break;
+                case "AwardCurrency": reply["R"] = Award(Caller(request), (int)args[0]["Amount"]); break;
+                case "GetPeriodicLeaderBoardStatus": reply["R"] = LeaderBoardStatus(Caller(request)); break;
                 case "GetSpecificMultiplayerRoom": reply["R"] = Rooms.TryGetValue((string)args[0]["RoomId"], out var room) ? room : null; break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }

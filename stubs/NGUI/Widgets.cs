@@ -37,6 +37,15 @@ public static class Localization
     public static OnLocalizeNotification onLocalize;
     private static string _language = "English";
 
+    static Localization()
+    {
+        StandIn.Engine.Resetting += () =>
+        {
+            onLocalize = null;
+            _language = "English";
+        };
+    }
+
     public static string language
     {
         get { return _language; }

@@ -16,6 +16,18 @@ namespace TapjoyUnity
         public static event OnGetCurrencyBalanceResponseHandler OnGetCurrencyBalanceResponse;
         public static event OnSpendCurrencyResponseHandler OnSpendCurrencyResponse;
 
+        static Tapjoy()
+        {
+            StandIn.Engine.Resetting += () =>
+            {
+                OnConnectSuccess = null;
+                OnConnectFailure = null;
+                OnGetCurrencyBalanceResponse = null;
+                OnSpendCurrencyResponse = null;
+                Balance = 0;
+            };
+        }
+
         /// <summary>The virtual currency the player earned in Tapjoy's offers (set by tests only).</summary>
         public static int Balance { get; set; }
 
@@ -37,6 +49,16 @@ namespace TapjoyUnity
 
         public static event OnContentShowHandler OnContentShow;
         public static event OnContentDismissHandler OnContentDismiss;
+
+        static TJPlacement()
+        {
+            StandIn.Engine.Resetting += () =>
+            {
+                OnContentShow = null;
+                OnContentDismiss = null;
+                Ready.Clear();
+            };
+        }
 
         /// <summary>Placements that have content to show (set by tests only).</summary>
         public static readonly HashSet<string> Ready = new HashSet<string>();

@@ -25,6 +25,9 @@ namespace StandIn
         /// <summary>Runs once a frame after Update (the network stand-ins deliver their messages here).</summary>
         public static event Action FrameUpdate;
 
+        /// <summary>Runs on Reset: the stand-ins start afresh, as in a new process.</summary>
+        public static event Action Resetting;
+
         /// <summary>Folder of the game's Resources; by default "Resources" beside the program.</summary>
         public static string ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 
@@ -318,6 +321,7 @@ namespace StandIn
             pendingLevel = -1;
             PlayerPrefs.DeleteAll();
             Time = 0;
+            Resetting?.Invoke();
         }
     }
 }

@@ -1,0 +1,100 @@
+using System.Linq;
+using Assets.Scripts.IOC.Signal;
+using Facebook.Unity;
+using StandIn;
+using TapjoyUnity;
+using UnityEngine.Purchasing;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class CreditsTests
+{
+    private const string Credits = "GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label";
+
+    [Fact]
+    public void P1_CashierBuysOnlyWhatTheStorePaid()
+    {
+        Play.Start();
+        Play.Get<ApplicationModel>().PopUpCashier.OpenPopupOnCoins();
+        Assert.Equal("Handful of coins", Play.Label("GameRoot/PopUpCashier/Packs/Pack1/PackName"));
+
+        Host.Execute("click Buy1");
+        Assert.True(Play.Shown("Loader"));
+        Engine.Run(1);
+        Assert.False(Play.Shown("UILocker"));
+        Assert.Equal("10,000", Play.Label(Credits));
+
+        UnityPurchasing.PayNextPurchaseAt = "$0.99";
+        Host.Execute("click Buy1");
+        Engine.Run(2);
+        Assert.Equal("15,000", Play.Label(Credits));
+        Assert.False(Play.Shown("UILocker"));
+        Play.Get<ApplicationModel>().PopUpCashier.OpenPopupOnGoldeBalls();
+        Assert.Equal("Few golden balls", Play.Label("GameRoot/PopUpCashier/Packs/Pack11/PackName"));
+    }
+
+    [Fact]
+    public void P2_FreeCreditsQuickBonusAndAwards()
+    {
+        var server = Play.Start();
+        Play.Get<OpenPopupSignal>(PopUps.FreeCredits).Dispatch();
+        Assert.True(Play.Shown("PopUpFreeCredits"));
+        Assert.StartsWith("75000", Play.Label("GameRoot/PopUpFreeCredits/FreeCreditsContainer/SaleItem/CoinsAmountLabel"));
+
+        Host.Execute("click btnFreeCoins");
+        Engine.Run(2);
+        Assert.Equal("10,050", Play.Label(Credits));
+        Assert.Equal("50 PopUp_MessageBox_Coins", Play.Label("GameRoot/MessageBox/MessageBoxText"));
+        Host.Execute("click MessageBoxOk");
+        Host.Execute("click btnFreeCoins");
+        Engine.Run(1);
+        Assert.Equal("10,050", Play.Label(Credits));
+        Assert.StartsWith("00:09:", Play.Label("GameRoot/MessageBox/MessageBoxText"));
+
+        Host.Execute("click Adcolony");
+        Assert.Equal("PopUp_General_AdColony_No_Video", Play.Label("GameRoot/UILocker/Message/Text"));
+        Host.Execute("click LockerButton");
+        Tapjoy.Balance = 100;
+        Host.Execute("click CloseButton");
+        Engine.Run(2);
+        Assert.Equal("10,150", Play.Label(Credits));
+        Assert.Equal(0, Tapjoy.Balance);
+    }
+
+    [Fact]
+    public void P3_TapjoyPlacementsRequestAndShow()
+    {
+        Play.Start();
+        TJPlacement.Ready.Add("AppLaunch");
+        TJPlacement shown = null;
+        TJPlacement.OnContentShowHandler onShow = placement => shown = placement;
+        TJPlacement.OnContentShow += onShow;
+
+        Host.Execute("click RealWorldBetting");
+        Engine.Run(1);
+
+        TJPlacement.OnContentShow -= onShow;
+        Assert.Equal("AppLaunch", shown.Name);
+        Assert.DoesNotContain("AppLaunch", TJPlacement.Ready);
+        Assert.True(shown.Requests > 0);
+    }
+
+    [Fact]
+    public void P4_PeriodicLeaderboardWinnerCollectsThePrize()
+    {
+        var server = Play.Start();
+        FB.LogInWithReadPermissions();
+        server.EndLeaderBoardIn(7);
+        Play.Restart();
+        var times = new System.Collections.Generic.List<string>();
+        Object.FindObjectOfType<seldania.main.app.PeriodicLeaderboardBonusController>().TimerEvent.AddListener(times.Add);
+        Assert.Equal("10,000", Play.Label(Credits));
+        server.EndLeaderBoardIn(0);
+
+        Engine.Run(5);
+
+        Assert.Contains(seldania.main.app.PeriodicLeaderboardBonusController.timerEnded, times);
+        Assert.Equal("12,000", Play.Label(Credits));
+        Assert.Equal(1, Play.Get<PlayerInfoModel>().Performance.PeriodicLeaderBoardPosition);
+    }
+}
