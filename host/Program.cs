@@ -1,6 +1,6 @@
 // The start: does the engine's part and no more. It sets the game-server stand-in behind the
 // SignalR stand-in, loads the scene and runs frames as its input lines ask:
-//   click NAME, wait SECONDS, screen, server METHOD ARGS, pause, resume, quit
+//   click NAME, wait SECONDS, screen, server METHOD ARGS, friend ID NAME, pause, resume, quit
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,6 +48,7 @@ public static class Host
             case "wait": Engine.Run(float.Parse(rest)); break;
             case "screen": return Screen();
             case "server": return CallServer(words.Skip(1).ToArray());
+            case "friend": Facebook.Unity.FB.Friends.Add(new KeyValuePair<string, string>(words[1], string.Join(" ", words.Skip(2)))); break;
             case "pause": Engine.Broadcast("OnApplicationPause", true); break;
             case "resume": Engine.Broadcast("OnApplicationPause", false); break;
             case "quit": Engine.Broadcast("OnApplicationQuit"); break;

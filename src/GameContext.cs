@@ -114,6 +114,13 @@ public class GameContext : MVCSContext
         commandBinder.Bind<SendCreateRoomRequestSignal>().To<SendCreateRoomRequestCommand>();
         commandBinder.Bind<UpdatePlayerAfterPurchaseSignal>().To<UpdatePlayerAfterPurchaseCommand>();
         commandBinder.Bind<UpdatePlayerAfterAwardCurrencySignal>().To<UpdatePlayerAfterAwardCurrencyCommand>();
+        commandBinder.Bind<StartLoadingFriendsCommandSignal>().To<StartLoadingFriendsCommand>();
+        commandBinder.Bind<SideMenuCreateFriendsCommandSignal>().To<SideMenuCreateFriendsCommand>();
+        commandBinder.Bind<FillFriendsPageSignal>().To<FillFriendsPageCommand>();
+        commandBinder.Bind<DestroyFriendsPageSignal>().To<DestroyFriendsPageCommand>();
+        commandBinder.Bind<InviteFriendsSignal>().To<InviteFriendsCommand>();
+        commandBinder.Bind<InvitePlayersToCreatedRoomSignal>().To<InvitePlayersToCreatedRoomCommand>();
+        commandBinder.Bind<ShareFacebookCommandSignal>().To<ShareFacebookCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -145,6 +152,9 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<ToolTipView>().To<ToolTipMediator>();
         mediationBinder.Bind<AnimationControllerView>().To<AnimationControllerMediator>();
         mediationBinder.Bind<LobbyTutorialLockerView>().To<LobbyTutorialLockerMediator>();
+        mediationBinder.Bind<FriendsMenuView>().To<FriendsMenuMediator>();
+        mediationBinder.Bind<InitialFriendsMenuView>().To<FriendsMenuMediator>();
+        mediationBinder.Bind<RoomInviteFriendsContainerView>().To<RoomInviteFriendsContainerMediator>();
     }
 
     /// <summary>

@@ -1,1 +1,1 @@
-public enum LoadedFriendsSource { FROM_SIDE_MENU }
+public enum LoadedFriendsSource { FROM_SIDE_MENU, FROM_ROOM }

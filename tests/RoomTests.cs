@@ -9,7 +9,7 @@ public class RoomTests
     private const string Credits = "GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label";
 
     /// <summary>The lobby's multiplayer button (outside this slice), then a tap on that room of the list.</summary>
-    private static void OpenRoom(int item)
+    internal static void OpenRoom(int item)
     {
         Play.Get<MPFilterModel>().InitializeRequestToGetAllMultiplayerFilters(RoomTypeEnum.Public);
         Play.Get<ServerAzure>().GetRoomListAllFilters(MatchTypeEnum.RealWorld);

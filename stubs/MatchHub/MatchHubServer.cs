@@ -74,6 +74,7 @@ namespace StandIn.MatchHub
                 case "GetMultiplayerRooms": reply["R"] = GetMultiplayerRooms(args[0]); break;
                 case "JoinMultiplayerRoom": reply["R"] = JoinRoom(Caller(request), (string)args[0]["MultiplayerRoomId"], (int)args[0]["JoinSide"]); break;
                 case "CreateMultiplayerRoom": reply["R"] = CreateRoom(Caller(request), args[0]); break;
+                case "AddPlayersToRoom": reply["R"] = AddPlayersToRoom(args[0]); break;
                 case "PlacePurchase": reply["R"] = PlacePurchase(Caller(request), args[0]); break;
                 case "CollectBonus": reply["R"] = CollectBonus(Caller(request), (int)args[0]["BonusType"]); break;
                 case "AwardCurrency": reply["R"] = Award(Caller(request), (int)args[0]["Amount"]); break;

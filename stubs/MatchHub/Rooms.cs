@@ -108,6 +108,14 @@ namespace StandIn.MatchHub
             return reply;
         }
 
+        /// <summary>The request's players may now join the room.</summary>
+        private JsonData AddPlayersToRoom(JsonData request)
+        {
+            if (!Rooms.TryGetValue((string)request["RoomId"], out var room)) return false;
+            for (int i = 0; i < request["PlayerList"].Count; i++) room["Authorized"].Add(request["PlayerList"][i]);
+            return true;
+        }
+
         private static IEnumerable<JsonData> Betters(JsonData room, int side)
         {
             return Enumerable.Range(0, room[Sides[side]].Count).Select(i => room[Sides[side]][i]);

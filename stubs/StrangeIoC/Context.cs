@@ -345,12 +345,13 @@ namespace strange.extensions.mediation.impl
             }
         }
 
-        /// <summary>Injects the view, then adds, injects and registers each of its mediators.</summary>
+        /// <summary>Injects the view, then adds, injects (the view as its type and its base types) and registers each of its mediators.</summary>
         private void Mediate(View view)
         {
             injectionBinder.Inject(view);
             if (!bindings.TryGetValue(view.GetType(), out var binding)) return;
-            var payload = new Dictionary<Type, object> { { view.GetType(), view } };
+            var payload = new Dictionary<Type, object>();
+            for (var type = view.GetType(); type != typeof(View); type = type.BaseType) payload[type] = view;
             foreach (var type in binding.mediators)
             {
                 var mediator = (Mediator)view.gameObject.AddComponent(type);

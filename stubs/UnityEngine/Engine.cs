@@ -87,7 +87,8 @@ namespace StandIn
 
         /// <summary>
         /// "Type.member=value": the starting value a prefab holds, e.g. "UILabel.text=0"; a value
-        /// "@path" refers to the object of that path in the scene.
+        /// "@path" refers to the object of that path in the scene; a button's "onClick=Type.Method@path"
+        /// calls that method of that object's component.
         /// </summary>
         private static void SetMember(GameObject go, string target, string value, List<GameObject> loaded)
         {
@@ -96,16 +97,30 @@ namespace StandIn
             var member = component.GetType().GetMember(target.Substring(dot + 1))[0];
             var memberType = member is PropertyInfo p ? p.PropertyType : ((FieldInfo)member).FieldType;
             object converted;
+            if (memberType == typeof(List<EventDelegate>))
+            {
+                var at = value.IndexOf('@');
+                var call = value.Substring(0, at);
+                var receiver = Referred(value.Substring(at + 1), loaded).GetComponent(FindType(call.Substring(0, call.LastIndexOf('.'))));
+                var method = receiver.GetType().GetMethod(call.Substring(call.LastIndexOf('.') + 1));
+                ((List<EventDelegate>)((FieldInfo)member).GetValue(component)).Add(new EventDelegate(() => method.Invoke(receiver, null)));
+                return;
+            }
             if (value.StartsWith("@"))
             {
-                var path = value.Substring(1).Split('/');
-                var referred = loaded.First(r => r.name == path[0]);
-                if (path.Length > 1) referred = referred.transform.Find(string.Join("/", path.Skip(1))).gameObject;
+                var referred = Referred(value.Substring(1), loaded);
                 converted = memberType == typeof(GameObject) ? referred : (object)referred.GetComponent(memberType);
             }
             else converted = Convert.ChangeType(value, memberType, System.Globalization.CultureInfo.InvariantCulture);
             if (member is PropertyInfo property) property.SetValue(component, converted);
             else ((FieldInfo)member).SetValue(component, converted);
+        }
+
+        private static GameObject Referred(string fullPath, List<GameObject> loaded)
+        {
+            var path = fullPath.Split('/');
+            var referred = loaded.First(r => r.name == path[0]);
+            return path.Length > 1 ? referred.transform.Find(string.Join("/", path.Skip(1))).gameObject : referred;
         }
 
         /// <summary>A type of the program's assemblies (those beside it are loaded when needed).</summary>
