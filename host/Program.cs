@@ -1,6 +1,7 @@
 // The start: does the engine's part and no more. It sets the game-server stand-in behind the
 // SignalR stand-in, loads the scene and runs frames as its input lines ask:
-//   click NAME, wait SECONDS, screen, server METHOD ARGS, friend ID NAME, pause, resume, quit
+//   click NAME, swipe NAME, wait SECONDS, screen, server METHOD ARGS, friend ID NAME,
+//   push KEY=VALUE... MESSAGE, pause, resume, quit
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,6 +49,15 @@ public static class Host
             case "wait": Engine.Run(float.Parse(rest)); break;
             case "screen": return Screen();
             case "server": return CallServer(words.Skip(1).ToArray());
+            case "swipe":
+                var card = Engine.SceneObjects().FirstOrDefault(go => go.activeInHierarchy && go.name == rest);
+                if (card == null) return new[] { "no active object " + rest };
+                UICamera.Drag(card, 800);
+                break;
+            case "push":
+                OneSignal.Notify(string.Join(" ", words.Skip(1).Where(w => !w.Contains('='))),
+                    words.Skip(1).Where(w => w.Contains('=')).ToDictionary(w => w.Split('=')[0], w => (object)w.Substring(w.IndexOf('=') + 1).Replace('_', ' ')));
+                break;
             case "friend": Facebook.Unity.FB.Friends.Add(new KeyValuePair<string, string>(words[1], string.Join(" ", words.Skip(2)))); break;
             case "pause": Engine.Broadcast("OnApplicationPause", true); break;
             case "resume": Engine.Broadcast("OnApplicationPause", false); break;

@@ -121,6 +121,7 @@ public class GameContext : MVCSContext
         commandBinder.Bind<InviteFriendsSignal>().To<InviteFriendsCommand>();
         commandBinder.Bind<InvitePlayersToCreatedRoomSignal>().To<InvitePlayersToCreatedRoomCommand>();
         commandBinder.Bind<ShareFacebookCommandSignal>().To<ShareFacebookCommand>();
+        commandBinder.Bind<TutorialMenuButtonPressedSingal>().To<TutorialMenuButtonPressedCommand>();
 
         mediationBinder.Bind<SplashScreenView>().To<SplashScreenMediator>();
         mediationBinder.Bind<TopMenuView>().To<TopMenuMediator>();
@@ -155,6 +156,10 @@ public class GameContext : MVCSContext
         mediationBinder.Bind<FriendsMenuView>().To<FriendsMenuMediator>();
         mediationBinder.Bind<InitialFriendsMenuView>().To<FriendsMenuMediator>();
         mediationBinder.Bind<RoomInviteFriendsContainerView>().To<RoomInviteFriendsContainerMediator>();
+        mediationBinder.Bind<TutorialMenuView>().To<TutorialMenuMediator>();
+        mediationBinder.Bind<PopUpNotificationsView>().To<PopUpNotificationsMediator>();
+        mediationBinder.Bind<InviteNotificationView>().To<InviteNotificationMediator>();
+        mediationBinder.Bind<BetoutNotificationView>().To<BetoutNotificationMediator>();
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 /// <summary>
-/// The device's native side. This platform reports no install referrer.
+/// The device's native side. This platform reports no install referrer and has no Google project
+/// number for push registration.
 /// </summary>
 public class NativePlatform
 {
@@ -18,6 +19,11 @@ public class NativePlatform
     }
 
     public string GetInstallReferrer()
+    {
+        return string.Empty;
+    }
+
+    public string GetOnSignalGoogleProjectNumber()
     {
         return string.Empty;
     }

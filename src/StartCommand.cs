@@ -22,6 +22,9 @@ public class StartCommand : Command
     [Inject]
     public ShowLobbySignal ShowLobbySignal { get; set; }
 
+    [Inject]
+    public RegisterPushNotificationsSignal RegisterPushNotificationsSignal { get; set; }
+
     public override void Execute()
     {
         Retain();
@@ -38,6 +41,7 @@ public class StartCommand : Command
     private void OnPlayerInfoReceived()
     {
         Server.PlayerInfoReceivedSignal.RemoveListener(OnPlayerInfoReceived);
+        RegisterPushNotificationsSignal.Dispatch();
 
         LoadingStatusChangedSignal.Dispatch("Loading complete", 1f);
         ShowLobbySignal.Dispatch();

@@ -71,6 +71,7 @@ namespace StandIn.MatchHub
                 case "GetInitSettingsLeagues": reply["R"] = InitSettingsLeagues(); break;
                 case "GetTeamSearchResult": reply["R"] = TeamSearch(args[0]); break;
                 case "CreateComment": Comments.Add(args[0]); reply["R"] = true; break;
+                case "SetFTUECompleted": reply["R"] = SetFTUECompleted(Caller(request), (int)args[0]["FTUEType"]); break;
                 case "GetMultiplayerRooms": reply["R"] = GetMultiplayerRooms(args[0]); break;
                 case "JoinMultiplayerRoom": reply["R"] = JoinRoom(Caller(request), (string)args[0]["MultiplayerRoomId"], (int)args[0]["JoinSide"]); break;
                 case "CreateMultiplayerRoom": reply["R"] = CreateRoom(Caller(request), args[0]); break;
@@ -145,6 +146,18 @@ namespace StandIn.MatchHub
             }
             Players[(string)player["PlayerId"]] = player;
             return player;
+        }
+
+        // FTUETypeENUM in its order.
+        private static readonly string[] Tutorials = { "Main", "RealWorld", "BetIn", "Virtual", "MPLobby", "MPJoin", "MPCreate", "SideMenu" };
+
+        /// <summary>Stores that the player finished that tutorial.</summary>
+        private static JsonData SetFTUECompleted(JsonData player, int tutorial)
+        {
+            if (player == null) return null;
+            player["FTUEStatus"][Tutorials[tutorial] + "FTUECompleted"] = true;
+            if (player.ContainsKey(Tutorials[tutorial] + "FTUECompleted")) player[Tutorials[tutorial] + "FTUECompleted"] = true;
+            return true;
         }
 
         private static JsonData NewPlayer(string id)

@@ -304,3 +304,31 @@ public class UIWrapContent : MonoBehaviour
         }
     }
 }
+
+/// <summary>NGUI's input: the last touch point, and a sideways drag sent to an object as a finger would.</summary>
+public class UICamera : MonoBehaviour
+{
+    public static RaycastHit lastHit;
+
+    public static void Drag(GameObject target, float distance, int steps = 10)
+    {
+        lastHit = new RaycastHit { point = target.transform.position };
+        target.SendMessage("OnDragStart");
+        for (int i = 0; i < steps; i++)
+        {
+            var delta = new Vector2(distance / steps, 0);
+            lastHit = new RaycastHit { point = lastHit.point + new Vector3(delta.x, 0, 0) };
+            foreach (var c in target.GetComponentsInChildren<MonoBehaviour>().Where(c => c.gameObject == target)) StandIn.Engine.Send(c, "OnDrag", delta);
+        }
+        target.SendMessage("OnDragEnd");
+    }
+}
+
+/// <summary>Springs an object to a position; nothing is drawn, so it is there at once.</summary>
+public class SpringPosition : MonoBehaviour
+{
+    public static void Begin(GameObject go, Vector3 pos, float strength)
+    {
+        go.transform.localPosition = pos;
+    }
+}

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using StandIn;
 
 namespace UnityEngine
@@ -73,7 +74,7 @@ namespace UnityEngine
             return Load<GameObject>(path);
         }
 
-        /// <summary>Text assets from files; a GameObject is a blank prefab of that name; other assets are names only.</summary>
+        /// <summary>Text assets from files; a GameObject is a blank prefab of that name, with the components Prefabs.txt lists for it; other assets are names only.</summary>
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T) == typeof(GameObject))
@@ -81,6 +82,12 @@ namespace UnityEngine
                 if (!prefabs.TryGetValue(path, out var prefab) || prefab.destroyed)
                 {
                     prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1), false) { placeholder = true };
+                    var list = Path.Combine(Engine.ResourcesPath, "Prefabs.txt");
+                    var line = File.Exists(list) ? File.ReadAllLines(list).FirstOrDefault(l => l.StartsWith(path + ":")) : null;
+                    foreach (var type in line == null ? new string[0] : line.Substring(path.Length + 1).Split(','))
+                    {
+                        prefab.AddComponent(Engine.FindType(type.Trim()));
+                    }
                     prefabs[path] = prefab;
                 }
                 return (T)(Object)prefab;

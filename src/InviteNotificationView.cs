@@ -1,0 +1,6 @@
+/// <summary>
+/// A card about a room: an invite or a join; its tap opens the room.
+/// </summary>
+public class InviteNotificationView : NotificationItemView
+{
+}
