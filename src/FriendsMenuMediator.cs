@@ -55,12 +55,22 @@ public class FriendsMenuMediator : Mediator
         SelectFriendForInviting.RemoveListener(SelectionChanged);
     }
 
-    /// <summary>Asking for the first page loads the friends while none are loaded.</summary>
+    /// <summary>
+    /// Asking for the first page loads the friends while none are loaded; friends already loaded
+    /// (from a room's picker) are shown at once.
+    /// </summary>
     void LogIn()
     {
         View.ShowFBLogInButton(false);
         View.ShowLoader(true);
-        FillFriendsPageSignal.Dispatch(0);
+        if (FaceBookModel.NeedToLoad())
+        {
+            FillFriendsPageSignal.Dispatch(0);
+        }
+        else
+        {
+            ShowFriends();
+        }
     }
 
     /// <summary>

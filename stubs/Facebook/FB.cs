@@ -68,10 +68,10 @@ namespace Facebook.Unity
             };
         }
 
-        /// <summary>The stand-in user's friends: id, name and whether they play the game (filled by the host or a test).</summary>
+        /// <summary>The stand-in user's friends: id and name (filled by the host or a test).</summary>
         public static readonly List<KeyValuePair<string, string>> Friends = new List<KeyValuePair<string, string>>();
 
-        /// <summary>Friends of those who play the game.</summary>
+        /// <summary>The ids of the friends who play the game.</summary>
         public static readonly HashSet<string> Playing = new HashSet<string>();
 
         /// <summary>Each app request sent: its message and its recipients.</summary>
