@@ -86,11 +86,12 @@ public class BetInContainerView : View
     }
 
     /// <summary>
-    /// No side chosen and no stake.
+    /// No side chosen and no stake, the slider back at its start.
     /// </summary>
     public void SetDefaultState()
     {
         Label("SelectedSide").text = string.Empty;
+        _slider.value = 0;
         ChangeStake(0);
         ChangeToWin(0);
     }

@@ -82,6 +82,11 @@ public class BetOutContainerView : View
         var shirtTransform = transform.FindChild("Shirt");
         shirtTransform.GetComponent<UISprite>().color = Helpers.ColorConvertor.RGBFromString(shirt.HexZoneA);
         shirtTransform.FindChild("TeamName").GetComponent<UILabel>().text = teamName;
-        shirtTransform.FindChild("Betters").GetComponent<UILabel>().text = bettersNumber.ToString();
+        SetBetters(bettersNumber);
+    }
+
+    public void SetBetters(int bettersNumber)
+    {
+        transform.FindChild("Shirt").FindChild("Betters").GetComponent<UILabel>().text = bettersNumber.ToString();
     }
 }

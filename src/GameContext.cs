@@ -78,8 +78,8 @@ public class GameContext : MVCSContext
         commandBinder.Bind<SetMatchTimerCommandSignal>().To<SetMatchTimerCommand>();
         commandBinder.Bind<CloneMatchItemViewSignal>().To<CloneMatchItemViewCommand>();
         commandBinder.Bind<AddOddToBetContainerSignal>().To<AddOddToBetContainerCommand>();
-        commandBinder.Bind<PopUpInfoFilledSignal>().To<CreateBetOutCommand>().To<CreateCompleteCommand>();
-        commandBinder.Bind<GetExtendedMatchInfoSignal>().To<GetExtendedMatchInfoCommand>().To<CreateHeadToHeadCommand>();
+        commandBinder.Bind<PopUpInfoFilledSignal>().To<CreateBetOutCommand>();
+        commandBinder.Bind<GetExtendedMatchInfoSignal>().To<GetExtendedMatchInfoCommand>().To<CreateHeadToHeadCommand>().To<CreateCompleteCommand>();
         commandBinder.Bind<BetInSignal>().To<BetInCommand>();
         commandBinder.Bind<BetOutSignal>().To<BetOutCommand>();
         commandBinder.Bind<UpdatePlayerCreditsSignal>().To<UpdatePlayerCreditsCommand>();

@@ -1,4 +1,5 @@
 using strange.extensions.mediation.impl;
+using strange.extensions.pool.api;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +7,9 @@ using UnityEngine;
 /// </summary>
 public class HeadToHeadContainerView : View
 {
+    [Inject(PoolConstants.POPUP_INFO_HEAD_TO_HEAD)]
+    public IPool<GameObject> Pool { get; set; }
+
     public UIScrollView HeadToHeadScroll
     {
         get { return GetComponent<UIScrollView>(); }
@@ -19,5 +23,18 @@ public class HeadToHeadContainerView : View
     public void SetSportTypeSprite(string sportName)
     {
         transform.FindChild("SportType").GetComponent<UISprite>().spriteName = sportName + "_sport";
+    }
+
+    /// <summary>
+    /// Hands every row back to its pool.
+    /// </summary>
+    public void Clear()
+    {
+        foreach (Transform item in HeadToHeadContainer)
+        {
+            Pool.ReturnInstance(item.gameObject);
+            item.gameObject.SetActive(false);
+        }
+        HeadToHeadContainer.DetachChildren();
     }
 }

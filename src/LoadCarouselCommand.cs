@@ -6,7 +6,7 @@ using strange.extensions.command.impl;
 /// <summary>
 /// Reads the carousel's filters (the first element of the reply), shows the carousel with the
 /// placed bets of its type in their containers, and builds the filter bar and the favourites'
-/// sports. With no filters the
+/// sports anew. With no filters the
 /// carousel stays closed and a message says so.
 /// </summary>
 public class LoadCarouselCommand : Command
@@ -47,6 +47,9 @@ public class LoadCarouselCommand : Command
     [Inject]
     public FavoritesCreateSportSignal FavoritesCreateSportSignal { get; set; }
 
+    [Inject]
+    public FavoritesModel FavoritesModel { get; set; }
+
     public override void Execute()
     {
         JsonData data = JsonMapper.ToObject(JsonMapper.ToJson(DataParameter));
@@ -72,6 +75,7 @@ public class LoadCarouselCommand : Command
         }
 
         FilterCreateSportSignal.Dispatch();
+        NGUITools.DestroyChildren(FavoritesModel.SportContainer.transform);
         FavoritesCreateSportSignal.Dispatch();
 
         if (CarouselModel.IsLuckyBetOn)

@@ -3,7 +3,8 @@ using strange.extensions.mediation.impl;
 
 /// <summary>
 /// Opens the match popup for a tapped match: fills the popup model, starts a fresh bet, adds a
-/// bet-type row per live odd and asks for the match's stats; closes it on its close button.
+/// bet-type row per live odd and asks for the match's stats; closes it on its close button, and
+/// when the server settles the bet it shows.
 /// </summary>
 public class PopUpInfoContainerMediator : Mediator
 {
@@ -31,6 +32,12 @@ public class PopUpInfoContainerMediator : Mediator
     [Inject]
     public PopUpInfoFilledSignal PopUpInfoFilledSignal { get; set; }
 
+    [Inject]
+    public BetOutModel BetOutModel { get; set; }
+
+    [Inject]
+    public MakeServerBetOutIfPopUpActiveSignal MakeServerBetOutIfPopUpActiveSignal { get; set; }
+
     public override void OnRegister()
     {
         View.Init();
@@ -39,6 +46,7 @@ public class PopUpInfoContainerMediator : Mediator
         View.CloseSignal.AddListener(PopUpInfoCloseSignal.Dispatch);
         PopUpInfoOpenSignal.AddListener(Open);
         PopUpInfoCloseSignal.AddListener(Close);
+        MakeServerBetOutIfPopUpActiveSignal.AddListener(CloseSettled);
         View.Hide();
     }
 
@@ -47,6 +55,7 @@ public class PopUpInfoContainerMediator : Mediator
         View.CloseSignal.RemoveListener(PopUpInfoCloseSignal.Dispatch);
         PopUpInfoOpenSignal.RemoveListener(Open);
         PopUpInfoCloseSignal.RemoveListener(Close);
+        MakeServerBetOutIfPopUpActiveSignal.RemoveListener(CloseSettled);
     }
 
     private void Open(MatchModel match, MatchItemView matchView, PopUpInfoBetState state, BetModel bet)
@@ -77,6 +86,18 @@ public class PopUpInfoContainerMediator : Mediator
     private void Close()
     {
         PopUpInfoModel.PopUpIsOpen = false;
+        View.HeadToHead.Clear();
         View.Hide();
+    }
+
+    /// <summary>
+    /// The server settled the bet this popup cashes out: there is nothing left to cash out.
+    /// </summary>
+    private void CloseSettled(string reciept, int winLossSize)
+    {
+        if (PopUpInfoModel.PopUpIsOpen && PopUpInfoModel.BetState == PopUpInfoBetState.BetOut && BetOutModel.Reciept == reciept)
+        {
+            PopUpInfoCloseSignal.Dispatch();
+        }
     }
 }

@@ -47,6 +47,10 @@ public class BetTests
         Assert.False(Play.Shown("PopUpInfo"));
         Assert.False(model.PopUpIsOpen);
         Assert.Empty(model.View.BetIn.BetTypes);
+
+        Host.Execute("click Match1003");
+        Engine.Run(1);
+        Assert.Equal(new[] { "Ashford - Redmere", "Ashford - Redmere" }, Host.Screen().Where(l => l.StartsWith(Popup + "Info/HeadToHead/") && l.Contains("/Teams: ")).Select(l => l.Split(": ")[1]));
     }
 
     [Fact]
@@ -67,6 +71,12 @@ public class BetTests
         Assert.Equal(PopUpInfoBetState.BetOut, Play.Get<PopUpInfoModel>().BetState);
         Assert.True(Play.Shown("CashOutButton"));
         Assert.Equal("185", Play.Label(Popup + "Pages/1_BetOut/ToWin"));
+        Assert.Equal("1", Play.Label(Popup + "Pages/1_BetOut/Shirt/Betters"));
+        Assert.Equal("1 | 0 | 0", Play.Label(Popup + "Pages/0_BetIn/Betters"));
+
+        Host.Execute("click CashOutButton");
+        Engine.Run(2);
+        Assert.Equal(100, BetHome().BetAmount);
     }
 
     [Fact]
@@ -76,6 +86,7 @@ public class BetTests
         BetHome();
         server.UpdateOdds(1002, 1.5, 3.5, 4.2);
         Engine.Run(1);
+        Assert.Equal("123", Play.Label(Popup + "Pages/1_BetOut/BetOutValue"));
 
         Host.Execute("click CashOutButton");
         Engine.Run(2);
@@ -100,6 +111,7 @@ public class BetTests
         Assert.Empty(Play.Get<PlayerInfoModel>().Bets);
         Assert.Null(Play.Get<CarouselModel>().Screens[0].Containers[0].MatchView);
         Assert.True(notified);
+        Assert.False(Play.Shown("PopUpInfo"));
         Assert.True(Play.Get<PopUpNotificationModel>().IsWin);
         Assert.Equal("Kingsford", Play.Get<PopUpNotificationModel>().HomeTeam);
     }

@@ -121,6 +121,14 @@ public class CarouselTests
 
         Play.Get<ShowToolTipSignal>().Dispatch(ToolTipTYPE.STREAM);
         Assert.False(stream.activeSelf);
+
+        OpenCarousel();
+        Host.Execute("click Match1002");
+        Play.Get<ShowToolTipSignal>().Dispatch(ToolTipTYPE.PROGRESS);
+        var progress = Engine.SceneObjects().Single(go => go.name == "ProgressToolTip");
+        Assert.True(progress.activeSelf);
+        EventDelegate.Execute(progress.transform.FindChild("Background").GetComponent<UIEventTrigger>().onClick);
+        Assert.False(progress.activeSelf);
     }
 
     [Fact]

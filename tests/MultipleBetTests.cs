@@ -72,6 +72,8 @@ public class MultipleBetTests
     {
         var server = Play.Start();
         FillSlots(1002);
+        Play.Get<ShowCarouselSceneSignal>().Dispatch(MatchTypeEnum.RealWorld);
+        Engine.Run(1);
         Assert.Equal(new[] { "Soccer", "Basketball", "Tennis" }, Engine.SceneObjects().Single(go => go.name == "Favorites").GetComponentsInChildren<UISprite>().Select(s => s.name));
         Host.Execute("click Match1002");
         Engine.Run(1);
@@ -92,6 +94,12 @@ public class MultipleBetTests
         Engine.Run(1);
         Assert.Empty(Play.Get<PlayerInfoModel>().FavoriteTeams);
         Assert.Equal(0, server.Players.Values.Single()["FavoriteTeams"].Count);
+
+        Host.Execute("click Match1005");
+        Engine.Run(1);
+        Host.Execute("click FavoriteStar");
+        Engine.Run(1);
+        Assert.Empty(Play.Get<PlayerInfoModel>().FavoriteTeams);
     }
 
     [Fact]

@@ -126,8 +126,10 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
+        /// <summary>A null tween (one not made yet) is ignored.</summary>
         public static void Kill(this Tween t, bool complete = false)
         {
+            if (t == null) return;
             if (complete && !t.killed) { t.apply(1f); t.Complete(); }
             t.killed = true;
         }

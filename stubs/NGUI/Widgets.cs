@@ -164,7 +164,7 @@ public class UIProgressBar : UIWidgetContainer
     public List<EventDelegate> onChange = new List<EventDelegate>();
     private float _value;
 
-    /// <summary>Setting another value (a drag of the thumb) runs the change list.</summary>
+    /// <summary>Setting another value (a drag of the thumb) runs the change list while the bar is active.</summary>
     public float value
     {
         get { return _value; }
@@ -172,7 +172,7 @@ public class UIProgressBar : UIWidgetContainer
         {
             if (_value == value) return;
             _value = value;
-            EventDelegate.Execute(onChange);
+            if (gameObject.activeInHierarchy && enabled) EventDelegate.Execute(onChange);
         }
     }
 

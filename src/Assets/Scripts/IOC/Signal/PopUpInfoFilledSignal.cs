@@ -2,7 +2,7 @@ namespace Assets.Scripts.IOC.Signal
 {
     /// <summary>
     /// Dispatched once the opened match popup holds its match, state and bet types; its bet-out
-    /// page and completion follow.
+    /// page follows.
     /// </summary>
     public class PopUpInfoFilledSignal : strange.extensions.signal.impl.Signal { }
 }
