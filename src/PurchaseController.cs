@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.Purchasing;
 
 /// <summary>
-/// Buys credit packs through the app store. Only a purchase the store reports as made goes on to
-/// the server; the purchase loader shows while the store is asked.
+/// Buys credit packs through the app store, once it is initialized with the packs' products. Only a
+/// purchase the store reports as made goes on to the server; the purchase loader shows while the
+/// store is asked.
 /// </summary>
 public class PurchaseController : IStoreListener
 {
@@ -11,6 +13,7 @@ public class PurchaseController : IStoreListener
 
     private readonly Dictionary<string, int> _packSerials = new Dictionary<string, int>();
     private int _pendingPackSerial;
+    private IStoreController _store;
 
     public static PurchaseController Instance
     {
@@ -30,21 +33,35 @@ public class PurchaseController : IStoreListener
     public void Initialize(List<CreditPackModel> coinPacks, List<CreditPackModel> goldenBallPacks)
     {
         _packSerials.Clear();
-        foreach (var pack in coinPacks ?? new List<CreditPackModel>())
+        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        foreach (var pack in (coinPacks ?? new List<CreditPackModel>()).Concat(goldenBallPacks ?? new List<CreditPackModel>()))
         {
             _packSerials[pack.GoogleId] = pack.PackSerial;
+            builder.AddProduct(pack.GoogleId, ProductType.Consumable);
         }
-        foreach (var pack in goldenBallPacks ?? new List<CreditPackModel>())
-        {
-            _packSerials[pack.GoogleId] = pack.PackSerial;
-        }
+        UnityPurchasing.Initialize(this, builder);
+    }
+
+    public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+    {
+        _store = controller;
+    }
+
+    public void OnInitializeFailed(InitializationFailureReason error)
+    {
+        _store = null;
     }
 
     public void BuyItem(int packSerial, string androidItemId, string iOsItemId)
     {
         _pendingPackSerial = packSerial;
         PurchaseControllerView.Instance.ShowLoader();
-        UnityPurchasing.InitiatePurchase(this, androidItemId);
+        if (_store == null)
+        {
+            OnPurchaseFailed(null, PurchaseFailureReason.PurchasingUnavailable);
+            return;
+        }
+        _store.InitiatePurchase(androidItemId);
     }
 
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)

@@ -31,6 +31,10 @@ public class CreditsTests
         Assert.False(Play.Shown("UILocker"));
         Play.Get<ApplicationModel>().PopUpCashier.OpenPopupOnGoldeBalls();
         Assert.Equal("Few golden balls", Play.Label("GameRoot/PopUpCashier/Packs/Pack11/PackName"));
+
+        Play.Get<ServerAzure>().SendPurchasedData(new PlacePurchaseRequest { CreditPackSerial = 1, PlayerId = PlayerIdModel.GetPlayerId(), Receipt = "receipt-9-made-up" });
+        Engine.Run(2);
+        Assert.Equal("15,000", Play.Label(Credits));
     }
 
     [Fact]
@@ -59,42 +63,65 @@ public class CreditsTests
         Engine.Run(2);
         Assert.Equal("10,150", Play.Label(Credits));
         Assert.Equal(0, Tapjoy.Balance);
+        Tapjoy.Balance = 40;
+        Play.Get<OpenPopupSignal>(PopUps.FreeCredits).Dispatch();
+        Host.Execute("click CloseButton");
+        Engine.Run(2);
+        Assert.Equal("10,190", Play.Label(Credits));
+
+        Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Daily);
+        Engine.Run(2);
+        Assert.Equal("10,690", Play.Label(Credits));
+        Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Daily);
+        Engine.Run(2);
+        Assert.Equal("10,690", Play.Label(Credits));
+        Assert.False(Play.Shown("UILocker"));
     }
 
     [Fact]
-    public void P3_TapjoyPlacementsRequestAndShow()
+    public void P3_TapjoyPlacementsShowOnTheCarouselAndTheSecondBet()
     {
         Play.Start();
         TJPlacement.Ready.Add("AppLaunch");
-        TJPlacement shown = null;
-        TJPlacement.OnContentShowHandler onShow = placement => shown = placement;
-        TJPlacement.OnContentShow += onShow;
+        var shown = new System.Collections.Generic.List<string>();
+        TJPlacement.OnContentShow += placement => shown.Add(placement.Name);
+        const string betInZone = "YOUR_ADCOLONY_ZONE_ID_BET_IN";
+        AdColony.VideoZones.Add(betInZone);
 
         Host.Execute("click RealWorldBetting");
         Engine.Run(1);
+        Assert.Equal(new[] { "AppLaunch" }, shown);
 
-        TJPlacement.OnContentShow -= onShow;
-        Assert.Equal("AppLaunch", shown.Name);
-        Assert.DoesNotContain("AppLaunch", TJPlacement.Ready);
-        Assert.True(shown.Requests > 0);
+        foreach (var match in new[] { "Match1002", "Match1003" })
+        {
+            Host.Execute("click " + match);
+            Engine.Run(1);
+            Host.Execute("click BetHome");
+            Host.Execute("click StakeSlider");
+            Host.Execute("click BetInButton");
+            Engine.Run(2);
+            Assert.Equal(1, PlayerPrefsJSON.GetInt("Bet_First_Click"));
+        }
+        Assert.Equal(new[] { "AppLaunch" }, shown);
+        Assert.False(AdColony.IsVideoAvailable(betInZone));
     }
 
     [Fact]
     public void P4_PeriodicLeaderboardWinnerCollectsThePrize()
     {
         var server = Play.Start();
-        FB.LogInWithReadPermissions();
-        server.EndLeaderBoardIn(7);
-        Play.Restart();
+        Host.Execute("click FBLogInButton");
+        Engine.Run(2);
         var times = new System.Collections.Generic.List<string>();
         Object.FindObjectOfType<seldania.main.app.PeriodicLeaderboardBonusController>().TimerEvent.AddListener(times.Add);
-        Assert.Equal("10,000", Play.Label(Credits));
-        server.EndLeaderBoardIn(0);
 
-        Engine.Run(5);
+        server.EndLeaderBoardIn(40);
+        Engine.Run(35);
+        Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Quick);
+        Engine.Run(65);
 
         Assert.Contains(seldania.main.app.PeriodicLeaderboardBonusController.timerEnded, times);
-        Assert.Equal("12,000", Play.Label(Credits));
+        Assert.Equal("12,050", Play.Label(Credits));
         Assert.Equal(1, Play.Get<PlayerInfoModel>().Performance.PeriodicLeaderBoardPosition);
     }
 }

@@ -127,5 +127,12 @@ public class MultipleBetTests
         Assert.Equal(4, JsonMapper.ToObject<System.Collections.Generic.List<DefaultLeague>>(JsonMapper.ToJson(leagues)).Count);
         Assert.Equal("Kingsford", JsonMapper.ToObject<System.Collections.Generic.List<TeamSearchResult>>(JsonMapper.ToJson(teams)).Single().TeamResult.TeamName);
         Assert.Equal("Great game", (string)server.Comments.Single()["Comment"]);
+
+        azure.GetBetInfo("R999");
+        Engine.Run(1);
+        Assert.False(Play.Shown("UILocker"));
+        var app = Play.Get<ApplicationModel>();
+        Assert.NotEqual(app.GetCountryIdFromName("England"), app.GetCountryIdFromName("Spain"));
+        Assert.Equal(ApplicationModel.INTERNATIONAL_SPRITE, app.GetCountryIdFromName("International"));
     }
 }

@@ -18,12 +18,12 @@ namespace StandIn.MatchHub
             return request.Headers.TryGetValue("PlayerId", out var id) && Players.TryGetValue(id, out var player) ? player : null;
         }
 
-        /// <summary>The player as a bet reply carries it: without the bets, which the client keeps itself.</summary>
-        private static JsonData PlayerReply(JsonData player)
+        /// <summary>The player as a reply carries it: without the bets, which the client keeps itself, with the current leaderboard.</summary>
+        private JsonData PlayerReply(JsonData player)
         {
             var copy = JsonMapper.ToObject(player.ToJson());
             copy["Bets"] = null;
-            return copy;
+            return WithLeaderBoard(copy);
         }
 
         private static JsonData Bets(JsonData player)

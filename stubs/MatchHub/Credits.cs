@@ -14,16 +14,17 @@ namespace StandIn.MatchHub
         public const int DailyBonus = 500;
         public const int LeaderBoardPrize = 2000;
 
-        private DateTime leaderBoardEnds = DateTime.UtcNow.AddDays(1);
+        /// <summary>The periodic leaderboard's end in engine seconds: the client counts it down on engine time.</summary>
+        private float leaderBoardEnds = Engine.Time + 86400;
         private readonly HashSet<string> leaderBoardPaid = new HashSet<string>();
 
-        /// <summary>Credits the pack of the serial to a purchase with a receipt; null otherwise.</summary>
+        /// <summary>Credits the pack of the serial to a purchase with a receipt the store issued for a paid purchase, once; null otherwise.</summary>
         private JsonData PlacePurchase(JsonData player, JsonData request)
         {
             var info = GameInfo();
             var packs = new[] { info["CreditPacks"], info["GBCreditPacks"] }.SelectMany(l => Enumerable.Range(0, l.Count).Select(i => l[i])).Append(info["SaleItem"]);
             var pack = packs.FirstOrDefault(p => (int)p["PackSerial"] == (int)request["CreditPackSerial"]);
-            if (player == null || pack == null || string.IsNullOrEmpty(Str(request, "Receipt"))) return null;
+            if (player == null || pack == null || !UnityEngine.Purchasing.UnityPurchasing.PaidReceipts.Remove(Str(request, "Receipt") ?? "")) return null;
             if ((int)pack["PackType"] == 0) player["BankRoll"] = Bankroll(player) + (int)pack["CreditAmount"];
             else player["GoldenBalls"] = (int)player["GoldenBalls"] + (int)pack["CreditAmount"];
             return PlayerReply(player);
@@ -31,7 +32,8 @@ namespace StandIn.MatchHub
 
         /// <summary>
         /// The quick and daily bonuses once their time has come (the next one's time is set), the
-        /// leaderboard prize to its winner once; null when not due.
+        /// leaderboard prize to its winner once; null when not due, but the player unchanged for a
+        /// daily bonus.
         /// </summary>
         private JsonData CollectBonus(JsonData player, int bonusType)
         {
@@ -39,12 +41,12 @@ namespace StandIn.MatchHub
             var now = DateTime.UtcNow;
             if (bonusType == 3)
             {
-                if (now < leaderBoardEnds || !leaderBoardPaid.Add((string)player["PlayerId"]) || Position(player) != 1) return null;
+                if (Engine.Time < leaderBoardEnds || !leaderBoardPaid.Add((string)player["PlayerId"]) || Position(player) != 1) return null;
                 return Award(player, LeaderBoardPrize);
             }
             var prefix = bonusType == 1 ? "Quick" : "Daily";
             var next = Str(player, "Next" + prefix + "Bonus");
-            if (next != null && DateTime.Parse(next, System.Globalization.CultureInfo.InvariantCulture) > now) return null;
+            if (next != null && DateTime.Parse(next, System.Globalization.CultureInfo.InvariantCulture) > now) return bonusType == 0 ? PlayerReply(player) : null;
             player["Last" + prefix + "Bonus"] = now.ToString(DateFormat);
             player["Next" + prefix + "Bonus"] = (bonusType == 1 ? now.AddSeconds(600) : now.AddMinutes(1440)).ToString(DateFormat);
             return Award(player, bonusType == 1 ? QuickBonus : DailyBonus);
@@ -60,7 +62,13 @@ namespace StandIn.MatchHub
         /// <summary>The periodic leaderboard ends that many seconds from now.</summary>
         public void EndLeaderBoardIn(int seconds)
         {
-            leaderBoardEnds = DateTime.UtcNow.AddSeconds(seconds);
+            leaderBoardEnds = Engine.Time + seconds;
+        }
+
+        /// <summary>The leaderboard's end as a date, rounded up to the second so that no countdown ends before it.</summary>
+        private string LeaderBoardExpiration()
+        {
+            return DateTime.UtcNow.AddSeconds(leaderBoardEnds - Engine.Time).AddTicks(TimeSpan.TicksPerSecond - 1).ToString(DateFormat);
         }
 
         /// <summary>Players by bankroll, richest first; the client players and two others.</summary>
@@ -91,7 +99,7 @@ namespace StandIn.MatchHub
         private JsonData WithLeaderBoard(JsonData player)
         {
             player["PeriodicLeaderBoard"] = LeaderBoardItems();
-            player["PeriodicLeaderBoardExpiration"] = leaderBoardEnds.ToString(DateFormat);
+            player["PeriodicLeaderBoardExpiration"] = LeaderBoardExpiration();
             player["Performance"]["PeriodicLeaderBoardPosition"] = Position(player);
             return player;
         }
@@ -99,7 +107,7 @@ namespace StandIn.MatchHub
         private JsonData LeaderBoardStatus(JsonData player)
         {
             if (player == null) return null;
-            var status = Json(new Dictionary<string, object> { { "PeriodicLeaderBoardExpiration", leaderBoardEnds.ToString(DateFormat) }, { "LeaderBoardPosition", Position(player) } });
+            var status = Json(new Dictionary<string, object> { { "PeriodicLeaderBoardExpiration", LeaderBoardExpiration() }, { "LeaderBoardPosition", Position(player) } });
             status["LeaderBoardItems"] = LeaderBoardItems();
             return status;
         }

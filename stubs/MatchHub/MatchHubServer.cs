@@ -83,7 +83,8 @@ namespace StandIn.MatchHub
                 case "GetSpecificMultiplayerRoom": reply["R"] = Rooms.TryGetValue((string)args[0]["RoomId"], out var room) ? room : null; break;
                 default: reply["E"] = "Unknown hub method " + method; break;
             }
-            if (reply.ContainsKey("R") && reply["R"] == null) reply["E"] = method + " refused";
+            // A lookup that finds nothing answers a null result; any other refused call, an error.
+            if (reply.ContainsKey("R") && reply["R"] == null && method != "GetBetInfo" && method != "GetSpecificMultiplayerRoom") reply["E"] = method + " refused";
             return reply.ToJson();
         }
 

@@ -1,5 +1,6 @@
-// Stand-in for the Tapjoy SDK (ads): connect answers; the currency balance is 0 and no placement has
-// content unless a test's own call sets them.
+// Stand-in for the Tapjoy SDK (ads): connect answers; the currency calls answer on a later frame, as
+// the SDK does; the currency balance is 0 and no placement has content unless a test's own call sets them.
+using System;
 using System.Collections.Generic;
 
 namespace TapjoyUnity
@@ -25,20 +26,29 @@ namespace TapjoyUnity
                 OnGetCurrencyBalanceResponse = null;
                 OnSpendCurrencyResponse = null;
                 Balance = 0;
+                answers.Clear();
+            };
+            StandIn.Engine.FrameUpdate += () =>
+            {
+                var due = answers.ToArray();
+                answers.Clear();
+                foreach (var answer in due) answer();
             };
         }
+
+        private static readonly List<Action> answers = new List<Action>();
 
         /// <summary>The virtual currency the player earned in Tapjoy's offers (set by tests only).</summary>
         public static int Balance { get; set; }
 
         public static void Connect(string sdkKey) { OnConnectSuccess?.Invoke(); }
 
-        public static void GetCurrencyBalance() { OnGetCurrencyBalanceResponse?.Invoke("coins", Balance); }
+        public static void GetCurrencyBalance() { answers.Add(() => OnGetCurrencyBalanceResponse?.Invoke("coins", Balance)); }
 
         public static void SpendCurrency(int amount)
         {
             Balance -= amount;
-            OnSpendCurrencyResponse?.Invoke("coins", Balance);
+            answers.Add(() => OnSpendCurrencyResponse?.Invoke("coins", Balance));
         }
     }
 

@@ -111,6 +111,7 @@ namespace StandIn
                 var referred = Referred(value.Substring(1), loaded);
                 converted = memberType == typeof(GameObject) ? referred : (object)referred.GetComponent(memberType);
             }
+            else if (memberType.IsEnum) converted = Enum.Parse(memberType, value);
             else converted = Convert.ChangeType(value, memberType, System.Globalization.CultureInfo.InvariantCulture);
             if (member is PropertyInfo property) property.SetValue(component, converted);
             else ((FieldInfo)member).SetValue(component, converted);
