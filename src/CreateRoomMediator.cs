@@ -3,7 +3,8 @@ using strange.extensions.mediation.impl;
 
 /// <summary>
 /// The new room's screen: it opens with the room filters asked for; a tapped match, side or room
-/// type is the room's; create sends the room once it can be created and paid.
+/// type is the room's (a private room shows the friends picker); create sends the room once it can
+/// be created and paid.
 /// </summary>
 public class CreateRoomMediator : Mediator
 {
@@ -27,6 +28,12 @@ public class CreateRoomMediator : Mediator
 
     [Inject]
     public SendCreateRoomRequestSignal SendCreateRoomRequestSignal { get; set; }
+
+    [Inject]
+    public ShowInviteFriendsRoomSignal ShowInviteFriendsRoomSignal { get; set; }
+
+    [Inject]
+    public HideInviteFriendsRoomSignal HideInviteFriendsRoomSignal { get; set; }
 
     public override void OnRegister()
     {
@@ -74,6 +81,14 @@ public class CreateRoomMediator : Mediator
     private void ChooseRoomType(RoomTypeEnum roomType)
     {
         CreateRoomModel.RoomType = roomType;
+        if (roomType == RoomTypeEnum.Private)
+        {
+            ShowInviteFriendsRoomSignal.Dispatch();
+        }
+        else
+        {
+            HideInviteFriendsRoomSignal.Dispatch();
+        }
         ShowChoice();
     }
 

@@ -5,7 +5,8 @@ using LitJson;
 using strange.extensions.command.impl;
 
 /// <summary>
-/// Loads a room by its id (from an invite) and opens its details.
+/// Loads a room by its id (from an invite) and opens its details over the lobby, opened as its
+/// button does, so that Back lands on the room list. A room the server does not know opens nothing.
 /// </summary>
 public class GetExtendedRoomDetailsCommand : Command
 {
@@ -24,10 +25,15 @@ public class GetExtendedRoomDetailsCommand : Command
     [Inject]
     public ShowRoomDetailsSignal ShowRoomDetailsSignal { get; set; }
 
+    [Inject]
+    public MPFilterModel MPFilterModel { get; set; }
+
     public override void Execute()
     {
         Retain();
         ShowUILoaderSignal.Dispatch(string.Empty);
+        MPFilterModel.InitializeRequestToGetAllMultiplayerFilters(RoomTypeEnum.Public);
+        Server.GetRoomListAllFilters(MatchTypeEnum.RealWorld);
         Server.GetSpecificMultiplayerRoom(new GetSpecificMultiplayerRoomRequest { RoomId = RoomId, PlayerId = PlayerIdModel.GetPlayerId() }, RoomLoaded);
     }
 

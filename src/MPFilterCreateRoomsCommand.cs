@@ -155,9 +155,8 @@ public class MPFilterCreateRoomsCommand : Command
         List<MultiplayerRoomModel> roomsInActiveLeague = FilterModel.RoomsInActiveLeague(leagueName);
 
             // Live rooms sort ahead of all others because true orders above false in a descending
-            // sort.
-            roomsInActiveLeague = roomsInActiveLeague.OrderByDescending(match => match.RoomMatch.Status == MatchStatusEnum.Live).ToList();
-            roomsInActiveLeague.OrderBy(m => m.RoomMatch.MatchDate);
+            // sort; then by date.
+            roomsInActiveLeague = roomsInActiveLeague.OrderByDescending(match => match.RoomMatch.Status == MatchStatusEnum.Live).ThenBy(m => m.RoomMatch.MatchDate).ToList();
 
         foreach (MultiplayerRoomModel roomModel in roomsInActiveLeague)
         {

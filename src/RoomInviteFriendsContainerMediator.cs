@@ -2,8 +2,9 @@ using Assets.Scripts.IOC.Signal;
 using strange.extensions.mediation.impl;
 
 /// <summary>
-/// Opens the picker for the room whose invite button was pressed, loading the friends first when
-/// none are loaded; picked friends are invited to that room.
+/// Opens the picker for the room whose invite button was pressed, or for the private room being
+/// created, loading the friends first when none are loaded; picked friends are invited to that room
+/// (a new room's once it is created).
 /// </summary>
 public class RoomInviteFriendsContainerMediator : Mediator
 {
@@ -15,6 +16,8 @@ public class RoomInviteFriendsContainerMediator : Mediator
     [Inject] public LoadingFriendsCompleteSignal LoadingFriendsCompleteSignal { get; set; }
     [Inject] public InviteFriendOnClickItemSignal InviteFriendOnClickItemSignal { get; set; }
     [Inject] public InvitePlayersToCreatedRoomSignal InvitePlayersToCreatedRoomSignal { get; set; }
+    [Inject] public ShowInviteFriendsRoomSignal ShowInviteFriendsRoomSignal { get; set; }
+    [Inject] public HideInviteFriendsRoomSignal HideInviteFriendsRoomSignal { get; set; }
 
     string _roomId;
 
@@ -23,6 +26,8 @@ public class RoomInviteFriendsContainerMediator : Mediator
         View.Init();
         CreateRoomModel.RoomInviteFriends = View;
         ShowFriendsListFromRoomDetailsSignal.AddListener(Open);
+        ShowInviteFriendsRoomSignal.AddListener(OpenForNewRoom);
+        HideInviteFriendsRoomSignal.AddListener(View.Hide);
         LoadingFriendsCompleteSignal.AddListener(FriendsLoaded);
         InviteFriendOnClickItemSignal.AddListener(FriendClicked);
         View.InviteSignal.AddListener(Invite);
@@ -31,6 +36,8 @@ public class RoomInviteFriendsContainerMediator : Mediator
     public override void OnRemove()
     {
         ShowFriendsListFromRoomDetailsSignal.RemoveListener(Open);
+        ShowInviteFriendsRoomSignal.RemoveListener(OpenForNewRoom);
+        HideInviteFriendsRoomSignal.RemoveListener(View.Hide);
         LoadingFriendsCompleteSignal.RemoveListener(FriendsLoaded);
         InviteFriendOnClickItemSignal.RemoveListener(FriendClicked);
         View.InviteSignal.RemoveListener(Invite);
@@ -49,6 +56,11 @@ public class RoomInviteFriendsContainerMediator : Mediator
         {
             View.ShowFriends(FaceBookModel.FilteredFriendsList);
         }
+    }
+
+    void OpenForNewRoom()
+    {
+        Open(null);
     }
 
     void FriendsLoaded(LoadedFriendsSource source)
@@ -71,7 +83,10 @@ public class RoomInviteFriendsContainerMediator : Mediator
 
     void Invite()
     {
-        InvitePlayersToCreatedRoomSignal.Dispatch(_roomId);
+        if (_roomId != null)
+        {
+            InvitePlayersToCreatedRoomSignal.Dispatch(_roomId);
+        }
         View.Hide();
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Assets.Scripts.IOC.Signal;
 using BestHTTP.SignalR.Hubs;
 using BestHTTP.SignalR.Messages;
@@ -6,7 +8,8 @@ using strange.extensions.command.impl;
 
 /// <summary>
 /// Creates the room chosen on the new room's screen: the player pays the stake and joins on the
-/// chosen side, and the new room's details open.
+/// chosen side, and the new room's details open; a private room lets in the picked friends, who are
+/// then invited.
 /// </summary>
 public class SendCreateRoomRequestCommand : Command
 {
@@ -31,11 +34,19 @@ public class SendCreateRoomRequestCommand : Command
     [Inject]
     public ShowRoomDetailsSignal ShowRoomDetailsSignal { get; set; }
 
+    [Inject]
+    public FaceBookModel FaceBookModel { get; set; }
+
+    [Inject]
+    public InvitePlayersToCreatedRoomSignal InvitePlayersToCreatedRoomSignal { get; set; }
+
     public override void Execute()
     {
         Retain();
         ShowUILoaderSignal.Dispatch(string.Empty);
         var match = CreateRoomModel.CurrentMatch;
+        CreateRoomModel.AuthorizedFacebookUsers = CreateRoomModel.RoomType != RoomTypeEnum.Private ? new List<PlayerInfoModel>()
+            : FaceBookModel.FilteredFriendsList.Where(friend => friend.IsSelectedForMultiplayer).Select(friend => new PlayerInfoModel { FacebookId = friend.Id, PlayerLabel = friend.Name }).ToList();
         Server.SendCreateRoom(new CreateRoomRequest
         {
             PlayerId = PlayerIdModel.GetPlayerId(),
@@ -66,5 +77,9 @@ public class SendCreateRoomRequestCommand : Command
         UpdatePlayerInfoSignal.Dispatch(new UpdatePlayerInfoModel { Model = response.UpdatedPlayer });
         CloseCreateRoomAfterCreatedRoomClickSignal.Dispatch();
         ShowRoomDetailsSignal.Dispatch(response.Room);
+        if (response.Room.RoomType == RoomTypeEnum.Private)
+        {
+            InvitePlayersToCreatedRoomSignal.Dispatch(response.Room.RoomId);
+        }
     }
 }

@@ -6,7 +6,7 @@ using strange.extensions.command.impl;
 
 /// <summary>
 /// Applies pushed match updates to every copy of each match the game holds (match list, bets,
-/// carousel, popup) and tells the listeners.
+/// carousel, popup, room list) and tells the listeners.
 /// </summary>
 public class UpdateMatchesCommand : Command
 {
@@ -26,6 +26,9 @@ public class UpdateMatchesCommand : Command
     public CarouselModel CarouselModel { get; set; }
 
     [Inject]
+    public MPFilterModel MPFilterModel { get; set; }
+
+    [Inject]
     public UpdateMatchSignal UpdateMatchSignal { get; set; }
 
     public override void Execute()
@@ -33,7 +36,8 @@ public class UpdateMatchesCommand : Command
         foreach (var update in JsonMapper.ToObject<List<MatchBroadcastModel>>(JsonMapper.ToJson(Arguments[0])))
         {
             var copies = Copies(FilterModel, PlayerInfoModel, PopUpInfoModel, CarouselModel, update.Data.MatchId);
-            foreach (var match in copies)
+            var rooms = (MPFilterModel.CurrentRooms ?? new List<MultiplayerRoomModel>()).Select(r => r.RoomMatch).Where(m => m.MatchId == update.Data.MatchId);
+            foreach (var match in copies.Concat(rooms))
             {
                 match.UpdateMatch(update.Data);
             }

@@ -17,7 +17,7 @@ public class FriendsTests
     }
 
     /// <summary>Taps the friend of that name in the list under that path.</summary>
-    private static void TapFriend(string under, string name)
+    internal static void TapFriend(string under, string name)
     {
         Engine.SceneObjects().Single(go => go.activeInHierarchy && go.name == "Name" && Host.Path(go.transform).StartsWith(under)
             && go.GetComponent<UILabel>().text == name).transform.parent.gameObject.SendMessage("OnClick");

@@ -22,7 +22,7 @@ public class MultiplayerTests
     }
 
     [Fact]
-    public void M1_M2_LobbyListsTheRoomsOfTheChosenFilters()
+    public void M1_LobbyOpensOnTheLiveRoomsOfAllSports()
     {
         Play.Start();
         OpenMultiplayer();
@@ -31,6 +31,13 @@ public class MultiplayerTests
         Assert.Equal("All Sports", Play.Get<MPFilterModel>().ActiveSport);
         Assert.Equal(new[] { "room-1", "room-2", "room-3" }, Rooms());
         Assert.Equal("Premier Division", Play.Label("GameRoot/Multiplayer/RoomList/RoomListContainer/RoomItemLeagueHeader_0"));
+    }
+
+    [Fact]
+    public void M2_FiltersListTheirRoomsLiveFirstThenByDate()
+    {
+        Play.Start();
+        OpenMultiplayer();
 
         Host.Execute("click MPBasketball");
         Engine.Run(1);
@@ -39,7 +46,7 @@ public class MultiplayerTests
         Engine.Run(1);
         Host.Execute("click MPStatusAll");
         Engine.Run(1);
-        Assert.Equal(new[] { "room-1", "room-4", "room-2" }, Rooms());
+        Assert.Equal(new[] { "room-1", "room-4", "room-6", "room-2" }, Rooms());
         Host.Execute("click MPStatusMore");
         Host.Execute("click MPSpain");
         Host.Execute("click MPPrimera Liga");
@@ -83,6 +90,15 @@ public class MultiplayerTests
 
         Assert.True(Play.Shown("RoomDetails"));
         Assert.Equal("Valle Verde", Play.Label(Details + "MatchDetails/TeamsContainer/HomeTeam/TeamName"));
+
+        Host.Execute("click BackButton");
+        Engine.Run(1);
+        Assert.False(Play.Shown("RoomDetails"));
+        Assert.Equal(new[] { "room-1", "room-2", "room-3" }, Rooms());
+
+        Play.Get<GetExtendedRoomDetailsCommandSignal>().Dispatch("room-99");
+        Engine.Run(1);
+        Assert.False(Play.Shown("UILocker"));
     }
 
     [Fact]
@@ -104,15 +120,23 @@ public class MultiplayerTests
     public void M11_RoomResultPaysThePlayer()
     {
         var server = Play.Start();
-        var player = server.Players.Values.Single();
-        server.Rooms["room-1"]["HomeBetters"].Add(player);
+        Host.Execute("click FBLogInButton");
+        RoomTests.OpenRoom(0);
+        Host.Execute("click JoinPublicRoomButton");
+        Host.Execute("click RoomBetHome");
+        Engine.Run(2);
+        Host.Execute("click BackButton");
+        Engine.Run(1);
 
         server.SettleRoom("room-1", 1);
         Engine.Run(2);
 
         Assert.True(Play.Get<PopUpNotificationModel>().IsWin);
         Assert.Equal("room-1", Play.Get<PopUpNotificationModel>().RoomId);
-        Assert.Equal("10,100", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+        Assert.Equal("10,050", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+        Host.Execute("click " + Engine.SceneObjects().First(go => go.activeInHierarchy && go.name.StartsWith("RoomItem_") && go.GetComponent<MPRoomItemView>().RoomId == "room-1").name);
+        Engine.Run(1);
+        Assert.True(Play.Shown("WinPanel"));
     }
 
     [Fact]

@@ -68,8 +68,13 @@ public class RoomTests
     public void M8_CreatingARoomPaysItsStakeAndOpensIt()
     {
         var server = Play.Start();
+        FB.Friends.Add(new System.Collections.Generic.KeyValuePair<string, string>("id-Ana", "Ana"));
+        Host.Execute("click FBLogInButton");
         OpenRoom(0);
-        Host.Execute("click RoomDetailsBack");
+        Host.Execute("click BackButton");
+        Engine.Run(1);
+        Assert.False(Play.Shown("RoomDetails"));
+        Assert.True(Play.Shown("RoomItem_0"));
 
         Play.Get<ShowPopUpBetSizeSignal>().Dispatch();
         Assert.Equal("500 / 2", Play.Label("GameRoot/BetSizePopUp/BetSizeSilver"));
@@ -89,5 +94,23 @@ public class RoomTests
         Assert.True(server.Rooms.ContainsKey(room.RoomId));
         Assert.True(Play.Shown("RoomDetails"));
         Assert.False(Play.Shown("CreateRoom"));
+
+        Play.Get<ShowPopUpBetSizeSignal>().Dispatch();
+        Host.Execute("click BetSizeSilver");
+        Engine.Run(1);
+        Host.Execute("click RoomMatch1003");
+        Host.Execute("click CreateRoomPrivate");
+        Engine.Run(1);
+        Host.Execute("click SendCreateRoomButton");
+        Engine.Run(1);
+        Assert.Equal("9,500", Play.Label(Credits));
+        FriendsTests.TapFriend("GameRoot/RoomInviteFriends", "Ana");
+        Host.Execute("click InviteToRoomButton");
+        Host.Execute("click SendCreateRoomButton");
+        Engine.Run(2);
+        room = Play.Get<RoomDetailesModel>().SelectedRoomModel;
+        Assert.Equal(RoomTypeEnum.Private, room.RoomType);
+        Assert.Equal("id-Ana", (string)server.Rooms[room.RoomId]["Authorized"][0]["FacebookId"]);
+        Assert.Equal(new[] { "id-Ana" }, FB.AppRequests.Single().Value);
     }
 }

@@ -124,6 +124,11 @@ namespace StandIn.MatchHub
             match["HomeScore"] = homeScore;
             match["AwayScore"] = awayScore;
             match["Status"] = 1;
+            PushMatch(match);
+        }
+
+        private void PushMatch(JsonData match)
+        {
             var update = new JsonData();
             update["Data"] = match;
             Push("UpdateMatchMultiple", List(update));

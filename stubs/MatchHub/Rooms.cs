@@ -19,6 +19,7 @@ namespace StandIn.MatchHub
             AddRoom("room-1", 1001, 0, 100, 1, Other("Ana"), 1, Other("Ben"), 3);
             AddRoom("room-2", 1005, 0, 500, 2, Other("Cleo"), 1);
             AddRoom("room-3", 2001, 0, 1000, 3, Other("Ben"), 3);
+            AddRoom("room-6", 1003, 0, 100, 1, Other("Eli"), 1);
             AddRoom("room-4", 1002, 0, 100, 1, Other("Dan"), 2);
             AddRoom("room-5", 3001, 1, 100, 1, Other("Ana"), 1);
         }
@@ -132,13 +133,14 @@ namespace StandIn.MatchHub
         }
 
         /// <summary>
-        /// The room's match ended with that side winning: the winners share the pot. Each client
-        /// player in the room is told its result.
+        /// The room's match ended with that side winning: the end is pushed as a match update, the
+        /// winners share the pot and each client player in the room is told its result.
         /// </summary>
         public void SettleRoom(string roomId, int winningSide)
         {
             var room = Rooms[roomId];
             room["RoomMatch"]["Status"] = 4;
+            PushMatch(room["RoomMatch"]);
             room["RoomFinalSide"] = winningSide;
             var winners = Betters(room, winningSide).ToList();
             foreach (var side in new[] { 1, 2, 3 })
