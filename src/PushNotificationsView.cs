@@ -60,6 +60,9 @@ public class PushNotificationsView : View
     public CreateMatchEndedNotificationSignal CreateMatchEndedNotificationSignal { get; set; }
 
     [Inject]
+    public CreateBetoutNotificationSignal CreateBetoutNotificationSignal { get; set; }
+
+    [Inject]
     public CreateTrackRealBetNotificationSignal CreateTrackRealBetNotificationSignal { get; set; }
 
     [Inject]
@@ -281,6 +284,35 @@ public class PushNotificationsView : View
 
     private void CreateBetoutNotification(Dictionary<string, object> notificationData)
     {
+        PushNotificationModel.PushNotificationType = PushNotificationType.BETOUT;
+
+        foreach (var item in notificationData)
+        {
+            if (item.Key.Equals(RECIEPT))
+            {
+                PushNotificationModel.Reciept = item.Value.ToString();
+            }
+            else if (item.Key.Equals(MATCH_ID))
+            {
+                PushNotificationModel.MatchId = PopUpNotificationModel.MatchId = item.Value.ToString();
+            }
+            else if (item.Key.Equals(HOME_TEAM))
+            {
+                PopUpNotificationModel.HomeTeam = item.Value.ToString();
+            }
+            else if (item.Key.Equals(AWAY_TEAM))
+            {
+                PopUpNotificationModel.AwayTeam = item.Value.ToString();
+            }
+            else if (item.Key.Equals(MATCH_NAME))
+            {
+                var teams = item.Value.ToString().Split(new string[] { " Vs. " }, System.StringSplitOptions.None);
+                PopUpNotificationModel.HomeTeam = teams[0];
+                PopUpNotificationModel.AwayTeam = teams[1];
+            }
+        }
+
+        CreateBetoutNotificationSignal.Dispatch();
     }
 
     /// <summary>

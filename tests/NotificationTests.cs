@@ -37,6 +37,10 @@ public class NotificationTests
         Host.Execute("click InviteCard");
         Engine.Run(1);
         Assert.Equal("room-2", Play.Get<RoomDetailesModel>().SelectedRoomModel.RoomId);
+        OneSignal.Notify("You won", Data("Type=BetResult", "MatchId=1002", "Reciept=R1", "MatchName=Kingsford Vs. Westhaven"));
+        Assert.Equal("Kingsford vs. Westhaven: You won", Play.Label("GameRoot/PopupNotifications/Grid/BetoutCard/Text"));
+        Assert.Equal("R1", Play.Get<PushNotificationModel>().Reciept);
+        Host.Execute("click BetoutCard");
 
         Play.Get<SwitchPushNotificationSubscriptionSignal>().Dispatch(false);
         OneSignal.Notify("Join me", Data("Type=Invite", "Inviter=Ben", "RoomId=room-1"));
@@ -84,6 +88,12 @@ public class NotificationTests
         Engine.Run(1);
         Assert.False(Play.Shown("LobbyTutorialLocker"));
         Assert.Equal(MatchTypeEnum.RealWorld, Play.Get<CarouselModel>().CarouselType);
+
+        bool virtualTutorial = false;
+        Play.Get<ShowVirtualTutorialSignal>().AddListener(() => virtualTutorial = true);
+        Play.Get<ShowTutorialMenuViewSignal>().Dispatch();
+        Host.Execute("click VirtualPlay");
+        Assert.True(virtualTutorial);
 
         Play.Get<FTUEModel>().SetVirtualTutorialShown(true);
         Engine.Run(1);
