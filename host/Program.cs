@@ -97,8 +97,15 @@ public static class Host
     {
         var method = typeof(MatchHubServer).GetMethods().FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == words.Length - 1);
         if (method == null) return new[] { "no server method " + string.Join(" ", words) };
-        var args = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-        var result = method.Invoke(Server, args);
-        return result == null ? new string[0] : new[] { result.ToString() };
+        try
+        {
+            var args = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+            var result = method.Invoke(Server, args);
+            return result == null ? new string[0] : new[] { result.ToString() };
+        }
+        catch (Exception e)
+        {
+            return new[] { "server " + string.Join(" ", words) + " failed: " + (e.InnerException ?? e).Message };
+        }
     }
 }

@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 /// <summary>
-/// The device's back button: each open screen adds its back action, and the button runs the one
-/// added last.
+/// The device's back button: each open screen adds its back action and removes it when it closes.
 /// </summary>
 public class BackButtonController
 {
     private static BackButtonController _instance;
 
-    private readonly List<KeyValuePair<Action, string>> _actions = new List<KeyValuePair<Action, string>>();
+    private readonly List<Action> _actions = new List<Action>();
 
     public static BackButtonController Instance
     {
@@ -25,26 +23,15 @@ public class BackButtonController
     }
 
     /// <summary>
-    /// The action and the name of the screen it belongs to.
+    /// The action of the screen of that name.
     /// </summary>
     public void AddBackAction(Action action, string owner)
     {
-        _actions.Add(new KeyValuePair<Action, string>(action, owner));
+        _actions.Add(action);
     }
 
     public void RemoveBackAction(Action action)
     {
-        _actions.RemoveAll(a => a.Key == action);
-    }
-
-    /// <summary>
-    /// The back button was pressed.
-    /// </summary>
-    public void Back()
-    {
-        if (_actions.Count > 0)
-        {
-            _actions.Last().Key();
-        }
+        _actions.RemoveAll(a => a == action);
     }
 }

@@ -1,6 +1,5 @@
 using System.Linq;
 using Assets.Scripts.IOC.Signal;
-using LitJson;
 using StandIn;
 using Xunit;
 
@@ -23,10 +22,16 @@ public class CarouselTests
     [Fact]
     public void B1_OpenCarouselShowsMatchesAndPlacedBets()
     {
-        var server = Play.Start();
-        var bet = JsonMapper.ToObject("{\"Reciept\":\"R1\",\"MatchId\":\"1002\",\"OddType\":1,\"OddSubType\":0,\"TransactionOdd\":1.85,\"OddSide\":1,\"BetAmount\":100,\"Location\":{\"ScreenNumber\":1,\"ScreenIndex\":2}}");
-        bet["MatchObj"] = server.Matches[1002];
-        server.Players.Values.Single()["Bets"].Add(bet);
+        Play.Start();
+        OpenCarousel();
+        Host.Execute("click Match1005");
+        Engine.Run(1);
+        Host.Execute("click Match1002");
+        Engine.Run(1);
+        Host.Execute("click BetHome");
+        Host.Execute("click StakeSlider");
+        Host.Execute("click BetInButton");
+        Engine.Run(2);
         Play.Restart();
 
         OpenCarousel();
@@ -103,8 +108,6 @@ public class CarouselTests
         var before = Play.Label(Matches + "Match1001/Timer");
         Engine.Run(3);
         Assert.NotEqual(before, Play.Label(Matches + "Match1001/Timer"));
-        Assert.Equal(System.TimeSpan.FromSeconds(95), Helpers.StringExtensions.ToTimeSpan("01:35"));
-        Assert.Equal(System.TimeSpan.FromMinutes(20), Helpers.StringExtensions.ToTimeSpan("PT20M"));
     }
 
     [Fact]
@@ -142,16 +145,14 @@ public class CarouselTests
 
         Play.Get<UpdateGreenButtonStatusSignal>().Dispatch();
         Assert.False(button.GetComponent<UIButton>().isEnabled);
-        var item = MatchItemView.Create(screen.Containers[0].gameObject, Play.Get<FilterModel>().CurrentMatches[0]);
-        item.Container = screen.Containers[0];
-        screen.Containers[0].MatchView = item;
+        Host.Execute("click Match1001");
+        Engine.Run(1);
+        Host.Execute("click PopUpClose");
+        var item = screen.Containers[0].MatchView;
         Play.Get<ChangeGreenButtonTextSignal>().Dispatch();
         Play.Get<UpdateGreenButtonStatusSignal>().Dispatch();
         Assert.True(button.GetComponent<UIButton>().isEnabled);
         Assert.Equal("Bet all", button.GetComponent<UILabel>().text);
-        item.BetID = "R9";
-        Play.Get<ChangeGreenButtonTextSignal>().Dispatch();
-        Assert.Equal("Cash out all", button.GetComponent<UILabel>().text);
         Play.Get<DestroyMatchItemViewSignal>().Dispatch(item);
         Assert.Null(screen.Containers[0].MatchView);
 

@@ -76,8 +76,11 @@ public class FriendsTests
     public void F3_ShareAfterARoomResultPostsIt()
     {
         var server = Play.Start();
-        FB.LogInWithReadPermissions();
-        server.Rooms["room-1"]["HomeBetters"].Add(server.Players.Values.Single());
+        Host.Execute("click FBLogInButton");
+        RoomTests.OpenRoom(0);
+        Host.Execute("click JoinPublicRoomButton");
+        Host.Execute("click RoomBetHome");
+        Engine.Run(2);
         server.SettleRoom("room-1", 1);
         Engine.Run(2);
         Play.Get<Assets.Scripts.IOC.Signal.GetExtendedRoomDetailsCommandSignal>().Dispatch("room-1");

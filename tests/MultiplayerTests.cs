@@ -58,7 +58,7 @@ public class MultiplayerTests
     }
 
     [Fact]
-    public void M3_M7_RoomTapOpensItsDetailsAndMatchInfo()
+    public void M3_RoomTapOpensItsDetails()
     {
         var server = Play.Start();
         OpenMultiplayer();
@@ -69,15 +69,26 @@ public class MultiplayerTests
         Assert.Equal("room-1", Play.Get<RoomDetailesModel>().SelectedRoomModel.RoomId);
         Assert.Equal("Northbridge", Play.Label(Details + "MatchDetails/TeamsContainer/HomeTeam/TeamName"));
         Assert.Equal("200", Play.Label(Details + "InfoScrollView/0_MatchDetails/BankForMatch/CountCoints"));
+
+        server.UpdateMatch(1001, 2, 0);
+        Engine.Run(1);
+        Assert.Equal("2", Play.Label(Details + "MatchDetails/Flag/ScoreContainer/HomeScore"));
+    }
+
+    [Fact]
+    public void M7_RoomDetailsShowTheMatchInfo()
+    {
+        Play.Start();
+        OpenMultiplayer();
+
+        Host.Execute("click RoomItem_0");
+        Engine.Run(1);
+
         Assert.Equal(1001, Play.Get<ExtendedMatchModel>().MatchId);
         Assert.Equal("2 : 1 W", Play.Label(Details + "InfoScrollView/3_HeadToHead/HeadToHeadContainer/HeadToHeadItem_0/Score"));
         Assert.Equal(12, Engine.SceneObjects().Count(go => go.activeInHierarchy && go.name.StartsWith("TeamLeftItem_") || go.activeInHierarchy && go.name.StartsWith("TeamRightItem_")));
         Assert.Contains(Host.Screen(), line => line.EndsWith("StandingsItem_0/Values: 3 9 3 0 0 3"));
         Assert.Contains(Host.Screen(), line => line.EndsWith("/Score: 3 : 0"));
-
-        server.UpdateMatch(1001, 2, 0);
-        Engine.Run(1);
-        Assert.Equal("2", Play.Label(Details + "MatchDetails/Flag/ScoreContainer/HomeScore"));
     }
 
     [Fact]

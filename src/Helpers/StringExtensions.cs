@@ -1,24 +1,18 @@
 using System;
 using System.Globalization;
-using System.Xml;
 
 namespace Helpers
 {
     public static class StringExtensions
     {
         /// <summary>
-        /// A clock time from the server: "mm:ss", "hh:mm:ss" or an ISO-8601 duration such as
-        /// "PT20M5S". Empty text is no time.
+        /// A clock time from the server: "mm:ss" or "hh:mm:ss". Empty text is no time.
         /// </summary>
         public static TimeSpan ToTimeSpan(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {
                 return TimeSpan.Zero;
-            }
-            if (value.StartsWith("P"))
-            {
-                return XmlConvert.ToTimeSpan(value);
             }
             var parts = value.Split(':');
             return parts.Length == 2

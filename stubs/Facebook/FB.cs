@@ -63,6 +63,7 @@ namespace Facebook.Unity
             {
                 IsLoggedIn = false;
                 Friends.Clear();
+                Playing.Clear();
                 AppRequests.Clear();
                 Shares.Clear();
             };

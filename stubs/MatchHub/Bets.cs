@@ -175,7 +175,7 @@ namespace StandIn.MatchHub
         /// </summary>
         public void SettleBet(string receipt, bool win)
         {
-            var player = Players.Values.First(p => Find(p, receipt) != null);
+            var player = Players.Values.FirstOrDefault(p => Find(p, receipt) != null) ?? throw new ArgumentException("no bet has the receipt " + receipt);
             var bet = Find(player, receipt);
             int size = win ? (int)Math.Round((int)bet["BetAmount"] * Number(bet["TransactionOdd"])) : (int)bet["BetAmount"];
             if (win) player["BankRoll"] = Bankroll(player) + size;

@@ -1,5 +1,5 @@
 // Stand-in for StrangeIoC: the context with its injection binder (types and names, singletons,
-// values), the signal command binder (payload injected by type, Retain/Release, Once, InSequence)
+// values), the signal command binder (payload injected by type, Retain/Release, Once)
 // and the mediation binder (the mediator is added as a component on the view's object).
 using System;
 using System.Collections.Generic;
@@ -192,29 +192,22 @@ namespace strange.extensions.command.impl
 {
     public class Command
     {
-        internal Action released;
-
         public bool retain { get; private set; }
 
         public virtual void Execute() { }
 
         public void Retain() { retain = true; }
 
-        public void Release()
-        {
-            retain = false;
-            released?.Invoke();
-        }
+        public void Release() { retain = false; }
     }
 
     public class CommandBinding
     {
         internal readonly List<Type> commands = new List<Type>();
-        internal bool once, sequence;
+        internal bool once;
 
         public CommandBinding To<T>() where T : Command { commands.Add(typeof(T)); return this; }
         public CommandBinding Once() { once = true; return this; }
-        public CommandBinding InSequence() { sequence = true; return this; }
     }
 
     /// <summary>Each bound signal runs its commands when dispatched, its payload injected by type.</summary>
@@ -245,23 +238,19 @@ namespace strange.extensions.command.impl
                     if (args[i] == null) throw new InjectionException("Null payload for " + signalType.Name);
                     payload[types[i]] = args[i];
                 }
-                Run(binding, 0, payload);
+                Run(binding, payload);
             };
             signal.AddListener(listener);
             return binding;
         }
 
-        private void Run(CommandBinding binding, int index, Dictionary<Type, object> payload)
+        private void Run(CommandBinding binding, Dictionary<Type, object> payload)
         {
-            for (int i = index; i < binding.commands.Count; i++)
+            foreach (var type in binding.commands)
             {
-                var command = (Command)Activator.CreateInstance(binding.commands[i]);
+                var command = (Command)Activator.CreateInstance(type);
                 injectionBinder.Inject(command, payload);
-                int next = i + 1;
-                if (binding.sequence) command.released = () => Run(binding, next, payload);
                 command.Execute();
-                if (binding.sequence && command.retain) return;
-                command.released = null;
             }
         }
     }

@@ -74,13 +74,12 @@ namespace TapjoyUnity
         public static readonly HashSet<string> Ready = new HashSet<string>();
 
         public string Name { get; private set; }
-        public int Requests { get; private set; }
 
         public static TJPlacement CreatePlacement(string placementName) { return new TJPlacement { Name = placementName }; }
 
         public bool IsContentReady() { return Ready.Contains(Name); }
 
-        public void RequestContent() { Requests++; }
+        public void RequestContent() { }
 
         public void ShowContent()
         {

@@ -120,8 +120,7 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
-        public string LastTrigger { get; private set; }
-        public void SetTrigger(string name) { LastTrigger = name; }
+        public void SetTrigger(string name) { }
     }
 
     public class Collider : Component
