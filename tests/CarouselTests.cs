@@ -26,12 +26,7 @@ public class CarouselTests
         OpenCarousel();
         Host.Execute("click Match1005");
         Engine.Run(1);
-        Host.Execute("click Match1002");
-        Engine.Run(1);
-        Host.Execute("click BetHome");
-        Host.Execute("click StakeSlider");
-        Host.Execute("click BetInButton");
-        Engine.Run(2);
+        Play.BetHome(1002);
         Play.Restart();
 
         OpenCarousel();

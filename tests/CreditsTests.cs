@@ -92,14 +92,9 @@ public class CreditsTests
         Engine.Run(1);
         Assert.Equal(new[] { "AppLaunch" }, shown);
 
-        foreach (var match in new[] { "Match1002", "Match1003" })
+        foreach (var match in new[] { 1002, 1003 })
         {
-            Host.Execute("click " + match);
-            Engine.Run(1);
-            Host.Execute("click BetHome");
-            Host.Execute("click StakeSlider");
-            Host.Execute("click BetInButton");
-            Engine.Run(2);
+            Play.BetHome(match);
             Assert.Equal(1, PlayerPrefsJSON.GetInt("Bet_First_Click"));
         }
         Assert.Equal(new[] { "AppLaunch" }, shown);

@@ -75,12 +75,7 @@ public class MultipleBetTests
         Play.Get<ShowCarouselSceneSignal>().Dispatch(MatchTypeEnum.RealWorld);
         Engine.Run(1);
         Assert.Equal(new[] { "Soccer", "Basketball", "Tennis" }, Engine.SceneObjects().Single(go => go.name == "Favorites").GetComponentsInChildren<UISprite>().Select(s => s.name));
-        Host.Execute("click Match1002");
-        Engine.Run(1);
-        Host.Execute("click BetHome");
-        Host.Execute("click StakeSlider");
-        Host.Execute("click BetInButton");
-        Engine.Run(2);
+        Play.BetHome(1002);
         TeamModel changed = null;
         Play.Get<FavoriteMatchesUpdateAfterSignal>().AddListener((team, action) => changed = team);
 

@@ -25,6 +25,17 @@ public static class Play
         Engine.Run(5);
     }
 
+    /// <summary>Taps that match, then bets on its home side with a tap at the slider's middle.</summary>
+    public static void BetHome(int matchId)
+    {
+        Host.Execute("click Match" + matchId);
+        Engine.Run(1);
+        Host.Execute("click BetHome");
+        Host.Execute("click StakeSlider");
+        Host.Execute("click BetInButton");
+        Engine.Run(2);
+    }
+
     public static T Get<T>(object name = null)
     {
         var root = Object.FindObjectOfType<GameRoot>();
