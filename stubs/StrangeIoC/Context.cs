@@ -190,15 +190,14 @@ namespace strange.extensions.injector.impl
 
 namespace strange.extensions.command.impl
 {
+    /// <summary>A command runs once per dispatch; Retain and Release mark an asynchronous one, which needs nothing more here.</summary>
     public class Command
     {
-        public bool retain { get; private set; }
-
         public virtual void Execute() { }
 
-        public void Retain() { retain = true; }
+        public void Retain() { }
 
-        public void Release() { retain = false; }
+        public void Release() { }
     }
 
     public class CommandBinding

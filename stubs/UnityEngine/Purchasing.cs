@@ -10,9 +10,9 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseFailureReason { PurchasingUnavailable, PaymentDeclined, UserCancelled }
 
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { NoProductsAvailable }
 
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable }
 
     public class ProductMetadata
     {
