@@ -234,12 +234,13 @@ public class BetInContainerMediator : Mediator
         // betting.
         if (PopUpInfoModel.BetState == PopUpInfoBetState.BetIn && View.GameObject.activeInHierarchy) 
         {
-            if (BetInModel.MaxBet != PlayerInfoModel.CurrentLevelDetails.MaximumBet)
+            // When the player stats change, the ceiling becomes the smaller of the new level
+            // limit and the bankroll, for example 500 and 320 give 320. Only a changed ceiling
+            // clears the side, because a stake set under the old ceiling may no longer fit.
+            var ceiling = (int)UnityEngine.Mathf.Min(PlayerInfoModel.CurrentLevelDetails.MaximumBet, PlayerInfoModel.BankRoll);
+            if (BetInModel.MaxBet != ceiling)
             {
-                // When the player stats change, the ceiling becomes the smaller of the new level
-                // limit and the bankroll, for example 500 and 320 give 320. The side is cleared
-                // because a stake set under the old ceiling may no longer fit.
-                BetInModel.MaxBet = (int)UnityEngine.Mathf.Min(maxBet, PlayerInfoModel.BankRoll);
+                BetInModel.MaxBet = ceiling;
                 View.SetDefaultState();
                 //need to remove betInSide
                 BetInModel.BetModel.OddSide = SelectedOddSideEnum.Undefined;

@@ -69,8 +69,8 @@ public class CreateBetOutCommand : Command
             bet = PlayerInfoModel.Bets.First(b => b.Reciept.Equals(PushNotificationModel.Reciept));
         }
 
-        // Picks the live odd matching the bet's type and subtype; it can be null, and the odd
-        // reads below would then throw.
+        // Picks the live odd matching the bet's type and subtype. When the live odds no longer
+        // hold it, the bet's placed odd stands for the current one.
         OddModel oddModel = PopUpInfoModel.Match.LiveOdds.FirstOrDefault(o => o.OddType == bet.OddType && o.OddSubType == bet.OddSubType);
 
         BetOutModel.MatchId = PopUpInfoModel.Match.MatchId;
@@ -85,17 +85,17 @@ public class CreateBetOutCommand : Command
         {
             case SelectedOddSideEnum.Home:
                 BetOutModel.OddSide = SelectedOddSideEnum.Home;
-                BetOutModel.CurrentOdd = BetOutModel.OddModel.HomeOdd;
+                BetOutModel.CurrentOdd = oddModel != null ? oddModel.HomeOdd : bet.TransactionOdd;
                 break;
 
             case SelectedOddSideEnum.Away:
                 BetOutModel.OddSide = SelectedOddSideEnum.Away;
-                BetOutModel.CurrentOdd = BetOutModel.OddModel.AwayOdd;
+                BetOutModel.CurrentOdd = oddModel != null ? oddModel.AwayOdd : bet.TransactionOdd;
                 break;
 
             case SelectedOddSideEnum.Draw:
                 BetOutModel.OddSide = SelectedOddSideEnum.Draw;
-                BetOutModel.CurrentOdd = BetOutModel.OddModel.XOdd;
+                BetOutModel.CurrentOdd = oddModel != null ? oddModel.XOdd : bet.TransactionOdd;
                 break;
         }
 
@@ -107,7 +107,7 @@ public class CreateBetOutCommand : Command
         PopUpInfoModel.View.BetOut.SetValueBetOut(BetOutModel.PlacedOdd, BetOutModel.ToWin, BetOutModel.CurrentOdd,
              BetOutModel.Stake,
              BetOutModel.ToBetOutValueAfterUpdate,
-             BetOutModel.ToPercentAfterUpdated, BetOutModel.OddModel.OddName, GetStatus());
+             BetOutModel.ToPercentAfterUpdated, oddModel != null ? oddModel.OddName : string.Empty, GetStatus());
 
         // The stream tooltip needs a live match and a sport that allows the stream button.
         bool hasStreamLink = 
@@ -151,9 +151,10 @@ public class CreateBetOutCommand : Command
         int bettersNumber = 0;
         BetStatModel betStatModel = null;
 
-        // Bet stats are used only when they belong to this popup's match.
+        // Bet stats are used only when they belong to this popup's match and the bet's odd is
+        // still among its live odds.
         if (ExtendedMatchModel.BetStats != null && ExtendedMatchModel.BetStats.Count > 0
-            && PopUpInfoModel.Match.MatchId == ExtendedMatchModel.MatchId)
+            && PopUpInfoModel.Match.MatchId == ExtendedMatchModel.MatchId && BetOutModel.OddModel != null)
         {
             betStatModel = FindBetStatModel(ExtendedMatchModel.BetStats);
 

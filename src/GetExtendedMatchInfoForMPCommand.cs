@@ -372,7 +372,7 @@ public class GetExtendedMatchInfoForMPCommand : Command
                 break;
 
             case "Football":
-                filterStrings = new string[] { "lossTotal", "drawTotal", "pctTotal", "streak"};
+                filterStrings = new string[] { "winTotal", "lossTotal", "drawTotal", "pctTotal", "streak"};
 
                 break;
 

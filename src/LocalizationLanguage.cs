@@ -5,6 +5,7 @@ public class LocalizationLanguage : MonoBehaviour
 {
     private UIPopupList mList;
     private UISprite langugeIcon;
+    private Localization.OnLocalizeNotification onLocalize;
 
     /// <summary>
     /// Keys are upper-case language names, values are sprite names. Every language Localization can
@@ -38,10 +39,15 @@ public class LocalizationLanguage : MonoBehaviour
         SetLanguageIcon();
         // Keeps the icon and the popup selection in step when the language changes from anywhere,
         // not only from this popup.
-        Localization.onLocalize += () => {
+        Localization.onLocalize += onLocalize = () => {
             SetLanguageIcon();
             mList.value = Localization.language;
         };
+    }
+
+    void OnDestroy()
+    {
+        Localization.onLocalize -= onLocalize;
     }
 
     private void SetLanguageIcon()

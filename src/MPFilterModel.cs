@@ -160,7 +160,7 @@ public class MPFilterModel
             }
             else
             {
-                RoomRequest.LeagueId = _currentSportModel.FilterLeagues.First(league => league.LeagueName.Equals(_activeLeague)).LeagueId;
+                RoomRequest.LeagueId = _currentSportModel.FilterLeagues.First(league => league.LeagueName.Equals(_activeLeague) && league.LeagueCountry.CountryName.Equals(_activeCountry)).LeagueId;
                 RoomRequest.RequestType = GetMatchesByFilterType.LeagueModel;
             }
 

@@ -297,11 +297,12 @@ public class PopUpFreeCreditsMediator : Mediator
 
     private void TapJoyOnClick()
     {
-        if (_placement.IsContentReady())
+        // The placement is made once Tapjoy connects; before that there is nothing to show.
+        if (_placement != null && _placement.IsContentReady())
         {
             _placement.ShowContent();
         }
-        else
+        else if (_placement != null)
         {
             _placement.RequestContent();
         }

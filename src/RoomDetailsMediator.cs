@@ -366,11 +366,11 @@ public class RoomDetailsMediator : Mediator
 
     private void GetSpecificMultiplayerRoomCallback(Hub hub, ClientMessage originalMessage, ResultMessage result)
     {
-        // A null result keeps the cached model; a valid one replaces it as a whole, and the timer
-        // is restarted from the fresh match data.
-        if (result.ReturnValue != null)
+        // A null result keeps the cached model; a valid one for the room still selected replaces
+        // it as a whole, and the timer is restarted from the fresh match data.
+        MultiplayerRoomModel model = result.ReturnValue != null ? ParseRoomData(result.ReturnValue) : null;
+        if (model != null && model.RoomId == RoomDetailsModel.SelectedRoomModel.RoomId)
         {
-            MultiplayerRoomModel model = ParseRoomData(result.ReturnValue);
             RoomDetailsModel.SelectedRoomModel = model;
             SetMatcheTimerSignal.Dispatch(View.timer, RoomDetailsModel.SelectedRoomModel.RoomMatch);
         }

@@ -35,9 +35,8 @@ public class ServerAzure
     public Signal PlayerInfoReceivedSignal { get; set; }
 
     /// <summary>
-    /// Holds the type of the most recent CollectBonus request. The result callback reads this field
-    /// instead of a captured value, so if two collections overlap, both results are handled with
-    /// whichever type was requested last.
+    /// Holds the type of the most recent CollectBonus request. The result callback gets the type
+    /// of its own request, so overlapping collections each keep theirs.
     /// </summary>
     private BonusTypeEnum _bonusType;
 
@@ -83,8 +82,8 @@ public class ServerAzure
 
 	/// <summary>
 	/// One shared timer for every loader wait started by StartTimerForTimeout. A new request
-	/// replaces it, so only the latest pending filter request can stop it. Replies to earlier
-	/// requests see a stopped timer and are dropped.
+	/// stops and replaces it. The first reply that comes while it runs stops it, and later
+	/// replies see a stopped timer and are dropped.
 	/// </summary>
 	TimeOutForLoader timeoutForLoader;
     private float timeOut = 30f;
@@ -316,6 +315,9 @@ public class ServerAzure
     /// check isTimerRunning.
     /// </summary>
     void StartTimerForTimeout() {
+        if (timeoutForLoader != null && timeoutForLoader.isTimerRunning) {
+            timeoutForLoader.StopCountingTimeout();
+        }
         timeoutForLoader = new TimeOutForLoader(timeOut);
         timeoutForLoader.StartCountingTimeout(() => {
             HideUiLoaderSignal.Dispatch();
@@ -609,21 +611,19 @@ public class ServerAzure
         {
             ShowLoaderSignal.Dispatch(string.Empty);
         }
-        _signalRConnection[_hub.Name].Call(COLLECT_BONUS, OnCollectBonusDone, 
+        _signalRConnection[_hub.Name].Call(COLLECT_BONUS, (x, y, z) => OnCollectBonusDone(x, y, z, bonusType), 
             new CollectBonusRequest { PlayerId = PlayerIdModel.GetPlayerId(), BonusType = bonusType });
     }
 
-    private void OnCollectBonusDone(Hub matchHub, ClientMessage originalMessage, ResultMessage result)
+    private void OnCollectBonusDone(Hub matchHub, ClientMessage originalMessage, ResultMessage result, BonusTypeEnum bonusType)
     {
         if (result.ReturnValue != null)
         {
-            if (_bonusType == BonusTypeEnum.Daily)
+            if (bonusType == BonusTypeEnum.Daily)
             {
                 HideUiLoaderSignal.Dispatch();
             }
-            // Passes the stored _bonusType, not the type from this call's request. See the note on
-            // the field.
-            UpdatePlayerAfterAwardCurrencySignal.Dispatch(result.ReturnValue, _bonusType);
+            UpdatePlayerAfterAwardCurrencySignal.Dispatch(result.ReturnValue, bonusType);
         }
     }
 

@@ -27,6 +27,11 @@ public class TimeOutForLoader
 
     public void StartCountingTimeout(System.Action endOfCoroutineAction)
     {
+        // A countdown still running is stopped first, so it cannot end the new one early.
+        if (coroutine != null)
+        {
+            StopCountingTimeout();
+        }
         _endOfCoroutineAction = endOfCoroutineAction;
         coroutine = TimerCoroutine();
         RoutineRunner.Instance.StartCoroutine(coroutine);

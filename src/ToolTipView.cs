@@ -165,9 +165,9 @@ public class ToolTipView : View
             );
         }
         /// <summary>
-        /// Kill(true) on the red tween runs its OnComplete. That puts back the loading sprite's
-        /// saved colour, fill, sprite name and invert flag. The other tweens are killed without
-        /// completing.
+        /// Kill(true) on the green tween starts the red one, and Kill(true) on the red tween runs
+        /// its OnComplete. That puts back the loading sprite's saved colour, fill, sprite name and
+        /// invert flag. The other tweens are killed without completing.
         /// </summary>
         public void Stop()
         {
@@ -176,8 +176,8 @@ public class ToolTipView : View
             {
                 this.alphaTween.Kill(false);
                 this.moveTween.Kill(false);
+                this.greenTween.Kill(true);
                 this.redTween.Kill(true);
-                this.greenTween.Kill(false);
             }
         }
     }

@@ -59,12 +59,12 @@ public class TopMenuView : View
     }
 
     /// <summary>
-    /// Strips thousands separators written by SetDelimeter, e.g. "12,500" becomes 12500; throws on
-    /// any other non-digit text or values beyond int range.
+    /// Strips the thousands separators written by SetDelimeter in the current culture, e.g.
+    /// "12,500" becomes 12500; throws on any other non-digit text.
     /// </summary>
-    private int getIntFromString(string str)
+    private long getIntFromString(string str)
 	{
-		return int.Parse(str.Replace(",", string.Empty));
+		return long.Parse(str.Replace(",", string.Empty), System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands);
 	}
 
     /// <summary>
@@ -151,9 +151,9 @@ public class TopMenuView : View
 
     private string SetDelimeter(string value)
     {
-        // "N0" uses the current culture, whose group separator must be the comma that
-        // getIntFromString strips, e.g. 12500 becomes "12,500".
-        return Int32.Parse(value).ToString("N0");
+        // "N0" uses the current culture's group separator, which getIntFromString reads back,
+        // e.g. 12500 becomes "12,500".
+        return Int64.Parse(value).ToString("N0");
     }
 
     internal void ShowPlaceholderAvatar()

@@ -77,6 +77,17 @@ public class BetTests
         Host.Execute("click CashOutButton");
         Engine.Run(2);
         Assert.Equal(100, BetHome().BetAmount);
+
+        // A stats update lowers the open bet's ceiling to a bankroll below the level's limit.
+        Host.Execute("click PopUpClose");
+        Host.Execute("click Match1003");
+        Engine.Run(1);
+        Host.Execute("click BetHome");
+        server.Players.Values.Single()["BankRoll"] = 300;
+        server.SettleBet("R2", false);
+        Engine.Run(1);
+        Assert.Equal(300, Play.Get<BetInModel>().MaxBet);
+        Assert.Equal(SelectedOddSideEnum.Undefined, Play.Get<BetInModel>().BetModel.OddSide);
     }
 
     [Fact]
@@ -94,6 +105,18 @@ public class BetTests
         Assert.Equal("10,023", Play.Label(Credits));
         Assert.Empty(Play.Get<PlayerInfoModel>().Bets);
         Assert.Null(Play.Get<CarouselModel>().Screens[0].Containers[0].MatchView);
+
+        // The match's live odds no longer hold the bet's odd: the page shows the placed odd.
+        BetHome();
+        server.Matches[1002]["LiveOdds"][0]["OddType"] = 2;
+        Play.Restart();
+        Host.Execute("click RealWorldBetting");
+        Engine.Run(1);
+        Play.Get<CarouselModel>().Screens[0].Containers[0].MatchView.gameObject.SendMessage("OnClick");
+        Engine.Run(1);
+        Assert.Equal(PopUpInfoBetState.BetOut, Play.Get<PopUpInfoModel>().BetState);
+        Assert.Equal("1.50", Play.Label(Popup + "Pages/1_BetOut/CurrentOdd"));
+        Assert.Equal("100", Play.Label(Popup + "Pages/1_BetOut/BetOutValue"));
     }
 
     [Fact]

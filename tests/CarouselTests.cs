@@ -38,6 +38,12 @@ public class CarouselTests
         Assert.Equal("R1", container.MatchView.BetID);
         Assert.Equal("Kingsford", Play.Label("GameRoot/Carousel/Content/Screens/Screen1/Container2/Match1002/HomeTeam"));
         Assert.Equal(Play.Get<CarouselModel>().Screens[0].gameObject, Play.Get<CarouselModel>().ActiveDragDropContainer);
+
+        // Opened twice before the reply: the first wait ends too, so no timeout message follows.
+        Play.Get<ShowCarouselSceneSignal>().Dispatch(MatchTypeEnum.RealWorld);
+        Play.Get<ShowCarouselSceneSignal>().Dispatch(MatchTypeEnum.RealWorld);
+        Engine.Run(31);
+        Assert.False(Play.Shown("UILocker"));
     }
 
     [Fact]
@@ -125,8 +131,13 @@ public class CarouselTests
         Play.Get<ShowToolTipSignal>().Dispatch(ToolTipTYPE.PROGRESS);
         var progress = Engine.SceneObjects().Single(go => go.name == "ProgressToolTip");
         Assert.True(progress.activeSelf);
+        var loading = progress.transform.parent.FindChild("LoadingSprite").GetComponent<UISprite>();
+        string sprite = loading.spriteName;
+        // Closed while the green fill runs: the loading ring is put back.
+        Engine.Run(2.5f);
         EventDelegate.Execute(progress.transform.FindChild("Background").GetComponent<UIEventTrigger>().onClick);
         Assert.False(progress.activeSelf);
+        Assert.Equal(sprite, loading.spriteName);
     }
 
     [Fact]

@@ -76,6 +76,12 @@ public class CreditsTests
         Engine.Run(2);
         Assert.Equal("10,690", Play.Label(Credits));
         Assert.False(Play.Shown("UILocker"));
+
+        // A quick bonus collected while a daily one waits: the daily loader still closes.
+        Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Daily);
+        Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Quick);
+        Engine.Run(2);
+        Assert.False(Play.Shown("UILocker"));
     }
 
     [Fact]

@@ -36,7 +36,7 @@ public class MultiplayerTests
     [Fact]
     public void M2_FiltersListTheirRoomsLiveFirstThenByDate()
     {
-        Play.Start();
+        var server = Play.Start();
         OpenMultiplayer();
 
         Host.Execute("click MPBasketball");
@@ -55,6 +55,19 @@ public class MultiplayerTests
         Host.Execute("click PrivateButton");
         Engine.Run(1);
         Assert.Empty(Rooms());
+
+        // A league named as one of another country picks the league of the chosen country.
+        server.Matches[1005]["MatchLeague"]["LeagueName"] = "Premier Division";
+        OpenMultiplayer();
+        Host.Execute("click MPSoccer");
+        Engine.Run(1);
+        Host.Execute("click MPStatusAll");
+        Engine.Run(1);
+        Host.Execute("click MPStatusMore");
+        Host.Execute("click MPSpain");
+        Host.Execute("click MPPremier Division");
+        Engine.Run(1);
+        Assert.Equal(new[] { "room-2" }, Rooms());
     }
 
     [Fact]
@@ -78,7 +91,7 @@ public class MultiplayerTests
     [Fact]
     public void M7_RoomDetailsShowTheMatchInfo()
     {
-        Play.Start();
+        var server = Play.Start();
         OpenMultiplayer();
 
         Host.Execute("click RoomItem_0");
@@ -89,6 +102,16 @@ public class MultiplayerTests
         Assert.Equal(12, Engine.SceneObjects().Count(go => go.activeInHierarchy && go.name.StartsWith("TeamLeftItem_") || go.activeInHierarchy && go.name.StartsWith("TeamRightItem_")));
         Assert.Contains(Host.Screen(), line => line.EndsWith("StandingsItem_0/Values: 3 9 3 0 0 3"));
         Assert.Contains(Host.Screen(), line => line.EndsWith("/Score: 3 : 0"));
+
+        // A Football table starts with the wins.
+        Host.Execute("click BackButton");
+        Engine.Run(1);
+        server.Matches[1001]["MatchSport"]["SportName"] = "Football";
+        OpenMultiplayer();
+        Host.Execute("click RoomItem_0");
+        Engine.Run(1);
+        Assert.Equal("W", Play.Label(Details + "InfoScrollView/5_Standings/ColumnsGrid/Column1"));
+        Assert.Contains(Host.Screen(), line => line.EndsWith("/Values: 3 0 0 - -"));
     }
 
     [Fact]

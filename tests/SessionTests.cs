@@ -139,6 +139,8 @@ public class SessionTests
         Assert.Equal("28", popup.transform.FindChild("LanguageIcon").GetComponent<UISprite>().spriteName);
         Localization.language = "English";
         Assert.Equal("English", popup.value);
+        // The popup of the scene before the restart no longer hears language changes.
+        Assert.Single(Localization.onLocalize.GetInvocationList());
     }
 
     [Fact]

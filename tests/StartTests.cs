@@ -25,6 +25,24 @@ public class StartTests
         Assert.Contains("\"PlayerId\":\"" + (string)player["PlayerId"] + "\"", server.Calls.Last(c => c.Key == "GetPlayerInfo").Value);
         Assert.Single(server.Players);
         Assert.Equal("10,000", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+
+        // A bankroll beyond the int range, then updates under a locale that groups with dots.
+        player["BankRoll"] = 3000000000L;
+        Play.Restart();
+        Assert.Equal("3,000,000,000", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+        try
+        {
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Quick);
+            Engine.Run(2);
+            Play.Get<ServerAzure>().CollectBonus(BonusTypeEnum.Daily);
+            Engine.Run(2);
+            Assert.Equal("3.000.000.550", Play.Label("GameRoot/TopMenu/MainInfo/BankrollGoldCoin/Label"));
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+        }
     }
 
     [Fact]

@@ -44,8 +44,8 @@ namespace seldania.main.app
         public PrepareVerticalLeaderBoardSignal PrepareVerticalLeaderBoard { get; set; }
 
         /// <summary>
-        /// Stops both coroutines and drops the local list, so a later Reshuffle or
-        /// UpdateLeaderboard dispatch sees null and does nothing until new data arrives.
+        /// Stops both coroutines, drops the local list and forgets the expiry, so a later Reshuffle
+        /// sees null and does nothing until new data arrives, and that data restarts the countdown.
         /// </summary>
         public void StopUpdatingLeaderboard()
         {
@@ -61,6 +61,7 @@ namespace seldania.main.app
             {
                 localLeaderboard = null;
             }
+            this.PlayerInfoModel.PeriodicLeaderBoardExpiration = null;
         }
 
         public void StartSendingRequest()
@@ -127,11 +128,10 @@ namespace seldania.main.app
 
         public void Reshuffle()
         {
-            if (localLeaderboard != null && localLeaderboard.Count > 0)
+            if (localLeaderboard != null && localLeaderboard.Count > 1)
             {
                 // Range(1, Count) on ints excludes index 0 and Count, so the first row never
-                // moves; with one item both indices can only be... none valid, Range(1,1) returns
-                // 1 and indexing fails.
+                // moves; a list of one row has nothing to swap.
                 int firstNum = UnityEngine.Random.Range(1, localLeaderboard.Count);
                 int secondNum = UnityEngine.Random.Range(1, localLeaderboard.Count);
                 var temp = localLeaderboard[firstNum];
