@@ -41,6 +41,12 @@ public class AnalyticsView : strange.extensions.mediation.impl.View
         SendGALogEventSignal.RemoveListener(OnLogEvent);
     }
 
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        SendUnityAnalyticsEventSignal.RemoveListener(SendUnityAnalyticsEvent);
+    }
+
     private void OnLogEvent(string category, string eventAction, int eventId)
     {
         String playerId = String.IsNullOrEmpty(InGamePlayerInfo.PlayerId) ? "N/A" : InGamePlayerInfo.PlayerId;

@@ -88,9 +88,9 @@ public class CreateRoomModel
     }
 
     /// <summary>
-    /// Distinct countries in the active sport's leagues, sorted with the international entry last
-    /// (false sorts before true). The "All Countries" entry always comes first. This throws if no
-    /// sport is active or its filter is missing.
+    /// Distinct countries in the active sport's leagues, sorted with the international entry first
+    /// (descending, so true sorts before false), after the "All Countries" entry that always
+    /// comes first. This throws if no sport is active or its filter is missing.
     /// </summary>
     public List<CountryModel> Countres
     {
@@ -102,7 +102,7 @@ public class CreateRoomModel
                 .First(f => f.FilterSportType.SportId == _activeSport.SportId)
                 .FilterLeagues.Select(league => league.LeagueCountry)
                 .Distinct()
-                .OrderBy(c => c.CountryName.Equals(FIRST_COUNTRY))
+                .OrderByDescending(c => c.CountryName.Equals(FIRST_COUNTRY))
                 .ToList();
 
             countryList.Insert(0, _firstCountry);

@@ -105,7 +105,10 @@ public class MPFilterCreateRoomsCommand : Command
             OnClickRoomTypeButtonProgrammaticallySignal.Dispatch(RoomTypeEnum.Public);
         }
         else if (FilterModel.LoadRoomsFromVariable == MPFilterModel.LoadRoomsFrom.FromEnterMpAfterPrivateAll)
+        {
+            FilterClickOnAllProgrammaticallySignal.Dispatch();
             OnClickRoomTypeButtonProgrammaticallySignal.Dispatch(RoomTypeEnum.Private);
+        }
         
         // Resetting here keeps a later ordinary filter change from resuming the fallback chain.
         FilterModel.LoadRoomsFromVariable = MPFilterModel.LoadRoomsFrom.None;

@@ -216,9 +216,7 @@ public class RoomDetailsView : View
 		ContainerBB = _bravestBettersTransform.FindChild("Container");
 		ScrollBB = ContainerBB.GetComponent<UIScrollView> ();
 		_gridBB = ContainerBB.GetComponent<UIGrid>();
-		// This field is overwritten later in Init by the team page's sport sprite. After Init,
-		// both setters that use it write to the team page sprite.
-		_sportTypeSprite = _bravestBettersTransform.FindChild ("SportTypeSprite").GetComponent<UISprite>();
+		_sportTypeSpriteBB = _bravestBettersTransform.FindChild ("SportTypeSprite").GetComponent<UISprite>();
 		// The scroll is reset after each grid reposition so a refilled list starts at the top
 		// rather than at the old offset.
 		_gridBB.onReposition += ScrollBB.ResetPosition;
@@ -573,7 +571,7 @@ public class RoomDetailsView : View
 	#region SportType icons
 	internal void SetSportTypeSpriteBB(string sportName)
 	{
-		_sportTypeSprite.spriteName = sportName;
+		_sportTypeSpriteBB.spriteName = sportName;
 	}
 
 
@@ -664,7 +662,7 @@ public class RoomDetailsView : View
 		case "goalsTotal":
 		case "goalsForTotal":
 			return "G";
-		case "lossNOTTota":
+		case "lossNOTTotal":
 			return "NOTL";
 		case "winTotal+lossTotal":
 			return "GP";

@@ -146,6 +146,7 @@ public class UILockerMediator : Mediator
         string buttonText = (state == UILockerState.Active) ? Localization.Get("PopUp_General_Connect_Button") : Localization.Get("PopUp_General_Close_Button");
 
         View.ShowMessage(message, buttonText);
+        isLockerOpen = true;
     }
 
     private void HideView()
