@@ -249,15 +249,15 @@ public class AnalyticsView : strange.extensions.mediation.impl.View
 
         if (visits == 1)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Install", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Install", AnalyticConstants.EVENT_ID);
         }
         else if (visits == 2)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "2nd_Visit", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "2nd_Visit", AnalyticConstants.EVENT_ID);
         }
         else if (visits == 3)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "3rd_Visit", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "3rd_Visit", AnalyticConstants.EVENT_ID);
         }
     }
 
@@ -275,7 +275,7 @@ public class AnalyticsView : strange.extensions.mediation.impl.View
             PlayerPrefsJSON.SetInt("kDaysDailyPings", days, false);
             PlayerPrefsJSON.Save();
 
-            SendGALogEventSignal.Dispatch("Daily Performance", "App activated", 1);
+            SendGALogEventSignal.Dispatch("Daily Performance", "App activated", AnalyticConstants.EVENT_ID);
         }
         else
         {
@@ -284,7 +284,7 @@ public class AnalyticsView : strange.extensions.mediation.impl.View
                 PlayerPrefsJSON.SetInt("kDaysDailyPings", days, false);
                 PlayerPrefsJSON.Save();
 
-                SendGALogEventSignal.Dispatch("Daily Performance", "App activated", 1); 
+                SendGALogEventSignal.Dispatch("Daily Performance", "App activated", AnalyticConstants.EVENT_ID); 
             }
         }
     }

@@ -134,7 +134,7 @@ public class BetInContainerMediator : Mediator
         PopUpInfoModel.View.tapjoyItemBetIn.Show();
 
         string gaEvent = PopUpInfoModel.Match.MatchType == MatchTypeEnum.Physical ? "RP_BetIn" : "VP_BetIn";
-        SendGALogEventSignal.Dispatch("Daily Performance", gaEvent, 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", gaEvent, AnalyticConstants.EVENT_ID);
 
         if (PopUpInfoModel.Match.MatchType == MatchTypeEnum.Virtual)
         {

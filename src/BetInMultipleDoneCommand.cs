@@ -45,9 +45,9 @@ public class BetInMultipleDoneCommand : Command
         // The counter updates on every call, so each milestone event fires once, when the count
         // equals exactly 1, 5 or 10.
         int countMultipleBets = AppModel.GetAndUpdateCountMultipleBets();
-        if (countMultipleBets == 10 ) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_10_Multibet", 1);
-        else if (countMultipleBets == 5) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_5_Multibet", 1);
-        else if (countMultipleBets == 1) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Multibet", 1);
+        if (countMultipleBets == 10 ) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_10_Multibet", AnalyticConstants.EVENT_ID);
+        else if (countMultipleBets == 5) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_5_Multibet", AnalyticConstants.EVENT_ID);
+        else if (countMultipleBets == 1) SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Multibet", AnalyticConstants.EVENT_ID);
 
         AssignViewsToBets();
         ShowOddsAnimationForMatch();

@@ -60,15 +60,15 @@ public class BetInSingleDoneCommand : Command
         // Checks are exclusive, so a count of 10 logs only First_10_Bet and never First_Bet.
         if (count == 10)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_10_Bet", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_10_Bet", AnalyticConstants.EVENT_ID);
         }
         else if (count == 5)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_5_Bet", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_5_Bet", AnalyticConstants.EVENT_ID);
         }
         else if (count == 1)
         {
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Bet", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Bet", AnalyticConstants.EVENT_ID);
         }
 
         // The bet must be in the list before the green button is refreshed, because that refresh

@@ -32,7 +32,7 @@ public class FTUEModel
         if (state)
         {
 			Server.SetFTUECompleted(FTUETypeENUM.RealWorld);
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "RealTutorialCompleted", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "RealTutorialCompleted", AnalyticConstants.EVENT_ID);
         }
 
 		this.PlayerInfoModel.RealWorldFTUECompleted = state;
@@ -50,7 +50,7 @@ public class FTUEModel
         if (state)
         {
             Server.SetFTUECompleted(FTUETypeENUM.Virtual);
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "VirtualTutorialCompleted", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "VirtualTutorialCompleted", AnalyticConstants.EVENT_ID);
         }
 
         this.PlayerInfoModel.VirtualFTUECompleted = state;

@@ -66,7 +66,7 @@ public class MPRoomListMediator : Mediator
     {
 		// The analytics event is logged before the bet-size popup opens, once per click on the
 		// create-room button.
-		SendGALogEventSignal.Dispatch("Daily Performance", "MP_BetSize", 1);
+		SendGALogEventSignal.Dispatch("Daily Performance", "MP_BetSize", AnalyticConstants.EVENT_ID);
         ShowPopUpBetSizeSignal.Dispatch();
     }
 }

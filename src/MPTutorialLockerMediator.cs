@@ -36,7 +36,7 @@ public class MPTutorialLockerMediator : Mediator
     private void OnCreateButton()
     {
         // The event is logged before the pop-up opens, on every press of the create button.
-        SendGALogEventSignal.Dispatch("Daily Performance", "MP_BetSize", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "MP_BetSize", AnalyticConstants.EVENT_ID);
         ShowPopUpBetSizeSignal.Dispatch();
     }
 }

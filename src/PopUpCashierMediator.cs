@@ -43,7 +43,7 @@ public class PopUpCashierMediator : Mediator
 	private void AnalyticsLog()
 	{
 		AppModel.GoogleAnalytics.LogScreen ("Credits Screen");
-		SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Cashier_Screen", 1);
+		SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Cashier_Screen", AnalyticConstants.EVENT_ID);
 	}
 
 	/// <summary>

@@ -129,7 +129,7 @@ public class PopUpFreeCreditsMediator : Mediator
         }
 
         AppModel.GoogleAnalytics.LogScreen("Free Coins Screen");
-        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Main_Screen", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Main_Screen", AnalyticConstants.EVENT_ID);
     }
 
     private void InitAdColony()
@@ -174,7 +174,7 @@ public class PopUpFreeCreditsMediator : Mediator
             var isFirst = AppModel.GetAndUpdateIsFirstTapJoy();
             if (isFirst)
             {
-                SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First TapJoy", 1);
+                SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First TapJoy", AnalyticConstants.EVENT_ID);
             }
             _needToWaitSpendCurrency = true;
         }
@@ -209,7 +209,7 @@ public class PopUpFreeCreditsMediator : Mediator
             var isFirst = AppModel.GetAndUpdateIsFirstAdColony();
             if (isFirst)
             {
-                SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First AdColony", 1);
+                SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First AdColony", AnalyticConstants.EVENT_ID);
             }
             ServerAzure.SendAwardCurrency(amount, CurrencyProvider.AdColony);
         }
@@ -292,7 +292,7 @@ public class PopUpFreeCreditsMediator : Mediator
         {
             ShowUIMessageSignal.Dispatch(Localization.Get("PopUp_General_AdColony_No_Video"), UILockerState.Informative);
         }
-        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_AdColony", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_AdColony", AnalyticConstants.EVENT_ID);
     }
 
     private void TapJoyOnClick()
@@ -306,7 +306,7 @@ public class PopUpFreeCreditsMediator : Mediator
         {
             _placement.RequestContent();
         }
-        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Tapjoy", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Tapjoy", AnalyticConstants.EVENT_ID);
     }
 
     private void BuyOnClick()
@@ -320,6 +320,6 @@ public class PopUpFreeCreditsMediator : Mediator
         _countCoins = PlayerInfoModel.BankRoll;
 
         ServerAzure.CollectBonus(BonusTypeEnum.Quick);
-        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Free50Coins", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "Free_Coins_Free50Coins", AnalyticConstants.EVENT_ID);
     }
 }

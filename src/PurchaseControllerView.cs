@@ -75,12 +75,12 @@ public class PurchaseControllerView : View
         // Called twice with different keys, so the plain first-deposit event and the per-price
         // first-deposit event are tracked separately.
         if (AppModel.GetAndUpdateIsFirstDeposit(string.Empty))
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Deposit", 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Deposit", AnalyticConstants.EVENT_ID);
 		if (AppModel.GetAndUpdateIsFirstDeposit(args.purchasedProduct.metadata.localizedPriceString))
-            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Deposit_" + args.purchasedProduct.metadata.localizedPriceString, 1);
+            SendGALogEventSignal.Dispatch("User Acquisition Funnel", "First_Deposit_" + args.purchasedProduct.metadata.localizedPriceString, AnalyticConstants.EVENT_ID);
         // Event name joins serial and localized price, e.g. pack 3 at "$4.99" gives
         // "Purchase_Package_3_$4.99".
-        SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Purchase_Package_" + packSerial + "_" + args.purchasedProduct.metadata.localizedPriceString, 1);
+        SendGALogEventSignal.Dispatch("User Acquisition Funnel", "Purchase_Package_" + packSerial + "_" + args.purchasedProduct.metadata.localizedPriceString, AnalyticConstants.EVENT_ID);
         
         PlacePurchaseRequest req = new PlacePurchaseRequest()
         {

@@ -206,7 +206,7 @@ public class RoomDetailsMediator : Mediator
 
     void OnRejectClick()
     {
-        SendGALogEventSignal.Dispatch("Daily Performance", "MP_DeclineBet", 1);
+        SendGALogEventSignal.Dispatch("Daily Performance", "MP_DeclineBet", AnalyticConstants.EVENT_ID);
         CloseRoomDetailes();
     }
 

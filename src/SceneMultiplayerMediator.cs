@@ -70,7 +70,7 @@ public class SceneMultiplayerMediator : Mediator
     /// </summary>
     private void ShowMultiplayer()
     {
-		SendGALogEventSignal.Dispatch("Daily Performance", "MP_Lobby_screen", 1);
+		SendGALogEventSignal.Dispatch("Daily Performance", "MP_Lobby_screen", AnalyticConstants.EVENT_ID);
 		gameObject.SetActive(true);
         View.ShowMultiplayer();
         SendAnalyticsLog("Multiplayer_Room_List");

@@ -718,7 +718,7 @@ public class ServerAzure
     }
 
     private void OnClosed(Connection connection){
-        SendGALogEventSignal.Dispatch("Tech Related", "Disconnected_state", 1);
+        SendGALogEventSignal.Dispatch("Tech Related", "Disconnected_state", AnalyticConstants.EVENT_ID);
 
         // The disconnect is always logged. The no-internet message is not shown when the app
         // itself is shutting down.
@@ -732,12 +732,12 @@ public class ServerAzure
     private void OnReconnecting(Connection connection){
         if (_needToSendEventDuringReconnecting){
             ShowLoaderSignal.Dispatch(Localization.Get("Loader_Reconnecting"));
-            SendGALogEventSignal.Dispatch("Tech Related", "Reconnection_in_progress", 1);
+            SendGALogEventSignal.Dispatch("Tech Related", "Reconnection_in_progress", AnalyticConstants.EVENT_ID);
             _needToSendEventDuringReconnecting = false;
         }
     }
     private void OnReconnected(Connection connection){
-        SendGALogEventSignal.Dispatch("Tech Related","Reconnection_successful", 1);
+        SendGALogEventSignal.Dispatch("Tech Related","Reconnection_successful", AnalyticConstants.EVENT_ID);
 
         HideUiLoaderSignal.Dispatch();
         // Re-arms the one-time reconnecting notice after the loader is hidden.
