@@ -74,7 +74,7 @@ public class BetInModel
 
         // The slider value is scaled to MaxBet in tens, and its sign is dropped. With bet 0.37 and
         // MaxBet 1000, it gives truncate(37) * 10 = 370.
-        BetModel.BetAmount = (int)Math.Truncate(Math.Abs(bet) * MaxBet / 10f) * ROUND_TO;
+        BetModel.BetAmount = (int)Math.Truncate(Math.Abs(bet) * MaxBet / ROUND_TO) * ROUND_TO;
     }
 
     public void SaveOriginalOdds()

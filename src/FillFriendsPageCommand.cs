@@ -53,8 +53,8 @@ public class FillFriendsPageCommand : Command
 		// clear leftovers.
 		friendsPage.DeactivateView();
 		var friendsList = FaceBookModel.FilteredFriendsList;
-		var fromFriendNumber = PageNumber * 10;
-		var toFriendNumber = fromFriendNumber + 10 > friendsList.Count ? friendsList.Count : fromFriendNumber + 10;
+		var fromFriendNumber = PageNumber * FaceBookModel.FRIENDS_ON_PAGE;
+		var toFriendNumber = fromFriendNumber + FaceBookModel.FRIENDS_ON_PAGE > friendsList.Count ? friendsList.Count : fromFriendNumber + FaceBookModel.FRIENDS_ON_PAGE;
 
 		var friendViewIndex = 0;
 		for (var i = fromFriendNumber; i < toFriendNumber; i++)

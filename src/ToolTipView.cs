@@ -437,7 +437,7 @@ public class ToolTipView : View
             
                 // Each BlinkFromVisible takes 0.3 s out + 0.3 s delay + 0.3 s back = 0.9 s. The
                 // wait of blinkDuration × 3 lets every blink finish before the next.
-                for (int i = 0; i < 5; i++) {
+                for (int i = 0; i < amountOfBlinks; i++) {
                 
                     blinkBiggestWin.BlinkFromVisible (blinkDuration, blinkDuration, Ease.Linear);
 
