@@ -264,9 +264,9 @@ public class AnalyticsView : strange.extensions.mediation.impl.View
     private void ExecuteDailyPings()
     {
         var currentTime = DateTime.Now.ToUniversalTime();
-        var spawn = new TimeSpan(currentTime.Ticks);
+        var timeSpan = new TimeSpan(currentTime.Ticks);
 
-        int days = (int)spawn.TotalDays;
+        int days = (int)timeSpan.TotalDays;
 
         int savedDays = PlayerPrefsJSON.GetInt("kDaysDailyPings", -1);
 

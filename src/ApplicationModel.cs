@@ -341,25 +341,25 @@ public class ApplicationModel
 
     public bool GetAndUpdateIsFirstAdColony()
     {
-        string keyFirstDeposit = "kIsFirstAdColony";
-        int isFirstDeposit = PlayerPrefsJSON.GetInt(keyFirstDeposit, 1);
-        if (isFirstDeposit == 1)
+        string keyFirstAdColony = "kIsFirstAdColony";
+        int isFirstAdColony = PlayerPrefsJSON.GetInt(keyFirstAdColony, 1);
+        if (isFirstAdColony == 1)
         {
-            PlayerPrefsJSON.SetInt(keyFirstDeposit, 0, false);
+            PlayerPrefsJSON.SetInt(keyFirstAdColony, 0, false);
             PlayerPrefsJSON.Save();
         }
-        return Convert.ToBoolean(isFirstDeposit);
+        return Convert.ToBoolean(isFirstAdColony);
     }
 
     public bool GetAndUpdateIsFirstTapJoy()
     {
-        string keyFirstDeposit = "kIsFirstTapJoy";
-        int isFirstDeposit = PlayerPrefsJSON.GetInt(keyFirstDeposit, 1);
-        if (isFirstDeposit == 1)
+        string keyFirstTapJoy = "kIsFirstTapJoy";
+        int isFirstTapJoy = PlayerPrefsJSON.GetInt(keyFirstTapJoy, 1);
+        if (isFirstTapJoy == 1)
         {
-            PlayerPrefsJSON.SetInt(keyFirstDeposit, 0, false);
+            PlayerPrefsJSON.SetInt(keyFirstTapJoy, 0, false);
             PlayerPrefsJSON.Save();
         }
-        return Convert.ToBoolean(isFirstDeposit);
+        return Convert.ToBoolean(isFirstTapJoy);
     }
 }

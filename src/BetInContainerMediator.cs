@@ -228,7 +228,7 @@ public class BetInContainerMediator : Mediator
         }
     }
 
-    private void UpdateBetIn(bool arg1, int arg2, int maxBet)
+    private void UpdateBetIn(bool isLevelUp, int levelBonus, int maxBet)
     {
         // Stats updates are applied only while the panel is visible and still at the start of
         // betting.

@@ -83,15 +83,15 @@ public class BetInModel
     }
 
     /// <summary>
-    /// Resets everything for a fresh bet; isLicked decides whether betting starts already stopped.
+    /// Resets everything for a fresh bet; isLocked decides whether betting starts already stopped.
     /// </summary>
-    public void InitModel(int maxBet, bool isLicked)
+    public void InitModel(int maxBet, bool isLocked)
     {
         SelectedOdd = null;
         BetModel = new BetModel();
         BetModel.OddSide = SelectedOddSideEnum.Undefined;
         _betValue = 0;
         MaxBet = maxBet;
-        BetStoped = isLicked;
+        BetStoped = isLocked;
     }
 }

@@ -164,23 +164,23 @@ public class MPFilterCreateRoomsCommand : Command
         foreach (MultiplayerRoomModel roomModel in roomsInActiveLeague)
         {
             GameObject item = GetItemFromPool(RoomItemPool);
-            MPRoomItemView roomItemModel = item.GetComponent<MPRoomItemView>();
+            MPRoomItemView roomItemView = item.GetComponent<MPRoomItemView>();
 
-            if (roomItemModel == null)
-                roomItemModel = item.AddComponent<MPRoomItemView>();
+            if (roomItemView == null)
+                roomItemView = item.AddComponent<MPRoomItemView>();
 
             int countryHomeIdReceived = ApplicationModel.GetTeamCountryId(roomModel.RoomMatch.HomeTeam);
             int countryAwayIdReceived = ApplicationModel.GetTeamCountryId(roomModel.RoomMatch.AwayTeam);
-            roomItemModel.FillItemWithData(roomModel, countryHomeIdReceived, countryAwayIdReceived);
-            roomItemModel.SetStakeImage(DefineStakeType(roomModel.RoomStake));
-            roomItemModel.SetSportImages(roomModel.RoomMatch.MatchSport.SportName, "sportType_" + roomModel.RoomMatch.MatchSport.SportId);
+            roomItemView.FillItemWithData(roomModel, countryHomeIdReceived, countryAwayIdReceived);
+            roomItemView.SetStakeImage(DefineStakeType(roomModel.RoomStake));
+            roomItemView.SetSportImages(roomModel.RoomMatch.MatchSport.SportName, "sportType_" + roomModel.RoomMatch.MatchSport.SportId);
             // Every room item starts its own timer. ClearRoomListCommand stops these timers before
             // it returns the items to the pool.
-            SetMatchTimerSignal.Dispatch(roomItemModel.timer, roomModel.RoomMatch);
-            roomItemModel.SetActiveCheckMatch(roomModel.JoinedSide());
+            SetMatchTimerSignal.Dispatch(roomItemView.timer, roomModel.RoomMatch);
+            roomItemView.SetActiveCheckMatch(roomModel.JoinedSide());
 
-            roomItemModel.matchModel = roomModel.RoomMatch;
-            roomItemModel.InternalUpdateScoreSignal.Dispatch(roomModel.RoomMatch);
+            roomItemView.matchModel = roomModel.RoomMatch;
+            roomItemView.InternalUpdateScoreSignal.Dispatch(roomModel.RoomMatch);
         }
     }
 

@@ -792,19 +792,19 @@ public class RoomDetailsView : View
 		TeamRightContainer.transform.DetachChildren();
 	}
 
-	public void SetActiveLabelStatisticsNotAvailable(bool activeBet)
+	public void SetActiveLabelStatisticsNotAvailable(bool isActive)
 	{
-		_labelStatisticsNotAvailable.SetActive(activeBet);	
+		_labelStatisticsNotAvailable.SetActive(isActive);	
 	}
 
-	public void SetActiveLeftTeamDataIsNotAvailable(bool activeBet)
+	public void SetActiveLeftTeamDataIsNotAvailable(bool isActive)
 	{
-		_leftTeamDataIsNotAvailable.SetActive(activeBet);	
+		_leftTeamDataIsNotAvailable.SetActive(isActive);	
 	}
 
-	public void SetActiveRightTeamDataIsNotAvailable(bool activeBet)
+	public void SetActiveRightTeamDataIsNotAvailable(bool isActive)
 	{
-		_rightTeamDataIsNotAvailable.SetActive(activeBet);	
+		_rightTeamDataIsNotAvailable.SetActive(isActive);	
 	}
 
 	internal void SetSportTypeSpriteTeam(string sportName)

@@ -70,7 +70,7 @@ public class TopMenuView : View
     /// <summary>
     /// isLevelUp, levelBonus and MaxBet are accepted but unused here.
     /// </summary>
-    internal void InitStatus(Texture2D avatar, bool isLevelUp, int levelBonus, int MaxBet, int progressPercent, long _goldenBallValue, long bankRoll, int level)
+    internal void InitStatus(Texture2D avatar, bool isLevelUp, int levelBonus, int MaxBet, int progressPercent, long goldenBallValue, long bankRoll, int level)
     {
         _experienceValue = progressPercent;
 
@@ -84,7 +84,7 @@ public class TopMenuView : View
         firstInit = true;
 
         DOINTText(_bankrollLabel, bankRoll.ToString(), 1.5f, true, ScrambleMode.Numerals);
-        DOINTText(_goldenBallLabel, _goldenBallValue.ToString(), 1.5f, true, ScrambleMode.Numerals);
+        DOINTText(_goldenBallLabel, goldenBallValue.ToString(), 1.5f, true, ScrambleMode.Numerals);
 
         _levelLabel.text = level.ToString();
 
