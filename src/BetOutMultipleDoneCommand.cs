@@ -61,14 +61,10 @@ public class BetOutMultipleDoneCommand : Command
 
     private void RemoveBetsByReciepts()
     {
-        string recieptToRemove;
-
         foreach (string reciept in this.BetOutModel.RecieptsToBetOut)
         {
-            // Copies the loop variable so the lambda captures this iteration's receipt.
-            recieptToRemove = reciept;
             // RemoveAll drops every bet sharing the receipt, duplicates included.
-            this.PlayerInfoModel.Bets.RemoveAll(bet => bet.Reciept == recieptToRemove);
+            this.PlayerInfoModel.Bets.RemoveAll(bet => bet.Reciept == reciept);
         }
     }
 

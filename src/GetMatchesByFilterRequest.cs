@@ -53,9 +53,7 @@ public class GetMatchesByFilterRequest
     public override bool Equals(object obj)
     {
         
-        bool match = false;
-
-        match = object.ReferenceEquals(this, obj);
+        bool match = object.ReferenceEquals(this, obj);
         if (!match)
         {
             var other = obj as GetMatchesByFilterRequest;

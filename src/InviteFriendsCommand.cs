@@ -32,15 +32,13 @@ public class InviteFriendsCommand : Command
 			}
 		}
 
-		System.Collections.Generic.IEnumerable<string> tos = invitedFriendsIds;
 		// The selection is cleared in the callback whatever the result, including when no request
 		// ID comes back.
 		FacebookDelegate<IAppRequestResult> callback = delegate (IAppRequestResult result) {
 			
 			if (result.RequestID != null)
 			{
-				System.String title = result.RequestID;
-				Debug.Log("RequestID " + title);
+				Debug.Log("RequestID " + result.RequestID);
 			}
 			else
 			{
@@ -63,7 +61,7 @@ public class InviteFriendsCommand : Command
 		};
 
 		FB.AppRequest ("Invite FRIEND!",
-		               tos,
+		               invitedFriendsIds,
 		               null,
 		               null,
 		               null,

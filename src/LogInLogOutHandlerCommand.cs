@@ -50,8 +50,7 @@ public class LogInLogOutHandlerCommand : Command
 	/// </summary>
 	public override void Execute()
 	{
-		var logoutType = LogoutType;
-		switch(logoutType)
+		switch(LogoutType)
 		{
 		case "logout_as_guest": LogOutAsGuest(); break;
 		case "logout_as_fb": LogOutAsFB(); break;

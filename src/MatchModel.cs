@@ -77,9 +77,7 @@ public class MatchModel
         {
             // Builds the enum list again on each read, so avoid calling this in a tight loop.
             List<MatchInabilityDraw> excluded = Enum.GetValues(typeof(MatchInabilityDraw)).OfType<MatchInabilityDraw>().ToList();
-            bool res = !excluded.Exists(item => item.ToString().Equals("Sport_" + MatchSport.SportId));
-
-            return res;
+            return !excluded.Exists(item => item.ToString().Equals("Sport_" + MatchSport.SportId));
     }
     }
 
