@@ -393,8 +393,7 @@ public class BetInContainerMediator : Mediator
 
     OddModel FindOdd(string betName)
     {
-        var odd = PopUpInfoModel.Match.LiveOdds.FirstOrDefault(o => o.OddName.Equals(betName));
-        return odd;
+        return PopUpInfoModel.Match.LiveOdds.FirstOrDefault(o => o.OddName.Equals(betName));
     }
 
     void UpdateOdds(int matchId, OddModel oddModel)

@@ -204,18 +204,14 @@ public class MPFilterModel
     {
         _currentSportModel = AllFilters.Where(filters => filters.FilterSportType.SportName.Equals(ActiveSport)).ToList()[0];
 
-        var allCountries = _currentSportModel.FilterLeagues.GroupBy(item => item.LeagueCountry.CountryName)
+        return _currentSportModel.FilterLeagues.GroupBy(item => item.LeagueCountry.CountryName)
                                                            .Select(item => item.First()).Select(item => item.LeagueCountry).OrderByDescending(item => item.CountryName.Contains("International")).ToList();
-
-        return allCountries;
     }
 
     public List<LeagueModel> GetActiveLeagues()
     {
         var sport = AllFilters.Where(filters => filters.FilterSportType.SportName.Equals(ActiveSport)).ToList()[0];
-        var result = sport.FilterLeagues.Where(item => item.LeagueCountry.CountryName.Equals(ActiveCountry)).ToList();
-
-        return result;
+        return sport.FilterLeagues.Where(item => item.LeagueCountry.CountryName.Equals(ActiveCountry)).ToList();
     }
 
     /// <summary>
@@ -225,12 +221,10 @@ public class MPFilterModel
     public List<string> GetAllLeaguesInSport()
     {
         var result = RoomsInActiveSport();
-        var leaguelist = result.GroupBy(room => room.RoomMatch.MatchLeague.LeagueName)
+        return result.GroupBy(room => room.RoomMatch.MatchLeague.LeagueName)
                                                    .Select(league => league.First())
                                                    .Select(room => room.RoomMatch.MatchLeague.LeagueName)
                                                    .ToList();
-
-        return leaguelist;
     }
 
     private List<MultiplayerRoomModel> RoomsInActiveSport()

@@ -381,9 +381,7 @@ public class RoomDetailsMediator : Mediator
         // The hub returns an untyped object, so it is written back to JSON and read again as the
         // typed model.
         var dataToStr = LitJson.JsonMapper.ToJson(roomData);
-        MultiplayerRoomModel roomModel = LitJson.JsonMapper.ToObject<MultiplayerRoomModel>(dataToStr);
-
-        return roomModel;
+        return LitJson.JsonMapper.ToObject<MultiplayerRoomModel>(dataToStr);
     }
 
     void ShowWebStream()
