@@ -3,9 +3,9 @@
 /// </summary>
 public class GetBetInfoRequest
 {
-	public GetBetInfoRequest (string _reciept)
+	public GetBetInfoRequest (string reciept)
 	{
-		Reciept = _reciept;
+		Reciept = reciept;
 	}
 
 	public string Reciept{ get; set;}

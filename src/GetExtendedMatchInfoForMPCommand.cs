@@ -99,9 +99,9 @@ public class GetExtendedMatchInfoForMPCommand : Command
             {
                 foreach (BravestBetterModel bravestBetter in betStatModel.BravestBetters)
                 {
-                    var bbiv=GetItemFromPoolBB();
-                    bbiv.SetData(bravestBetter.FBImage, bravestBetter.NameLabel ,bravestBetter.BetAmount,betStatModel.OddName);
-                    bbiv.SetScroll(RoomDetailsModel.RoomDetailsView.ScrollView, RoomDetailsModel.RoomDetailsView.ScrollBB);
+                    var bravestBetterView=GetItemFromPoolBB();
+                    bravestBetterView.SetData(bravestBetter.FBImage, bravestBetter.NameLabel ,bravestBetter.BetAmount,betStatModel.OddName);
+                    bravestBetterView.SetScroll(RoomDetailsModel.RoomDetailsView.ScrollView, RoomDetailsModel.RoomDetailsView.ScrollBB);
                 }
             }
             RoomDetailsModel.RoomDetailsView._gridBB.sorting = UIGrid.Sorting.Custom;

@@ -37,10 +37,10 @@ public class MPFilterCreateSportCommand : Command
         {
            
 
-            GameObject sp = NGUITools.AddChild(FilterModel.SportContainer.gameObject, Resources.Load<GameObject>("FilterMenu/FilterSportItem"));
-            MPFilterSportItemView sportItemView = sp.GetComponent<MPFilterSportItemView>();
+            GameObject sportItem = NGUITools.AddChild(FilterModel.SportContainer.gameObject, Resources.Load<GameObject>("FilterMenu/FilterSportItem"));
+            MPFilterSportItemView sportItemView = sportItem.GetComponent<MPFilterSportItemView>();
             if (sportItemView == null)
-                sportItemView = sp.AddComponent<MPFilterSportItemView>();
+                sportItemView = sportItem.AddComponent<MPFilterSportItemView>();
 
             sportItemView.Init();
             sportItemView.SetSport(sport.SportName, sport.SportId + "_sport");

@@ -514,8 +514,8 @@ public class ServerAzure
         }
     }
 
-    public void SetFTUECompleted(FTUETypeENUM _FTUEType) {
-        _signalRConnection[_hub.Name].Call(SET_FTUE_COMPLETED, SetFTUECompletedDone, new SetFTUECompletedRequest() { PlayerId = PlayerIdModel.GetPlayerId(), DeviceId = PlayerIdModel.GetPlayerDeviceId(), FTUEType = _FTUEType});
+    public void SetFTUECompleted(FTUETypeENUM ftueType) {
+        _signalRConnection[_hub.Name].Call(SET_FTUE_COMPLETED, SetFTUECompletedDone, new SetFTUECompletedRequest() { PlayerId = PlayerIdModel.GetPlayerId(), DeviceId = PlayerIdModel.GetPlayerDeviceId(), FTUEType = ftueType});
     }
 
     private void SetFTUECompletedDone(Hub matchHub, ClientMessage originalMessage, ResultMessage result) {

@@ -75,9 +75,9 @@ public class ToolTipView : View
         Tween greenTween;
         Tween redTween;
 
-        public ProgressToolTip(Transform _panel, Action onClose) 
+        public ProgressToolTip(Transform panel, Action onClose) 
         {
-            this.panel = _panel;
+            this.panel = panel;
             this.mainPanel = this.panel.GetComponent<UIPanel>();
             this.arrow = this.panel.FindChild("Arrow");
             this.arrowSprite = this.arrow.GetComponent<UISprite>();
