@@ -1,5 +1,5 @@
 using strange.extensions.signal.impl;
-using StrangeIoC.scripts.strange.extensions.injector;
+using strange.extensions.injector.impl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

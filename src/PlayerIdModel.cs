@@ -1,5 +1,5 @@
 using System;
-using StrangeIoC.scripts.strange.extensions.injector;
+using strange.extensions.injector.impl;
 using UnityEngine;
 using LitJson;
 

@@ -1,6 +1,6 @@
 using strange.extensions.signal.impl;
 using System.Collections.Generic;
-using StrangeIoC.scripts.strange.extensions.injector;
+using strange.extensions.injector.impl;
 using UnityEngine;
 
 /// <summary>

@@ -13,11 +13,6 @@ public class Inject : Attribute
     public Inject(object n) { name = n; }
 }
 
-namespace StrangeIoC.scripts.strange.extensions.injector
-{
-    internal static class Namespace { }
-}
-
 namespace strange.framework.api
 {
     public interface IInstanceProvider
