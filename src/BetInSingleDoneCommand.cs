@@ -32,7 +32,7 @@ public class BetInSingleDoneCommand : Command
     public CarouselModel CarouselModel { get; set; }
 
     [Inject]
-    public UpdateOddsAnimationFirstTimeSignal UpdateOddsAnimationSingleMatchSignal { get; set; }
+    public UpdateOddsAnimationFirstTimeSignal UpdateOddsAnimationFirstTimeSignal { get; set; }
 
     [Inject]
     public HideUILoaderSignal HideUiLoaderSignal { get; set; }
@@ -120,7 +120,7 @@ public class BetInSingleDoneCommand : Command
 
     private void ShowOddsAnimationForMatch()
     {
-        UpdateOddsAnimationSingleMatchSignal.Dispatch();
+        UpdateOddsAnimationFirstTimeSignal.Dispatch();
     }
 
     private void UpdateGreenButtonState()

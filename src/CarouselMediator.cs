@@ -25,7 +25,7 @@ public class CarouselMediator : strange.extensions.mediation.impl.Mediator
     [Inject]
     public MatchOddsUpdatedSignal MatchOddsUpdatedSignal { get; set; }
     [Inject]
-    public UpdateOddsAnimationFirstTimeSignal UpdateOddsAnimationSingleMatchSignal { get; set; }
+    public UpdateOddsAnimationFirstTimeSignal UpdateOddsAnimationFirstTimeSignal { get; set; }
     [Inject]
     public UpdateOddsAnimationOnCarouselSignal UpdateOddsAnimationOnCarouselSignal { get; set; }
     [Inject]
@@ -126,7 +126,7 @@ public class CarouselMediator : strange.extensions.mediation.impl.Mediator
     private IEnumerator UpdateAnimations()
     {
         yield return new WaitForEndOfFrame();
-        UpdateOddsAnimationSingleMatchSignal.Dispatch();
+        UpdateOddsAnimationFirstTimeSignal.Dispatch();
         UpdateGreenButtonStatusSignal.Dispatch();
     }
 
